@@ -39,7 +39,7 @@ namespace Com.MelvoLor.GeoChart.Common
         private gbRenderlist renderList = null;
         private gbCamera4D camera = null;
         private gbLight[] lights = new gbLight[3];
-        internal ClippingRectangle clippingRectangle = null;
+        internal ClippingRectangle clippingRectangle;
         private int width = 0;
         private int height = 0;
 
@@ -1641,6 +1641,20 @@ namespace Com.MelvoLor.GeoChart.Common
             private Brush titleBrush;
 
             private string titleText;
+
+            internal ChartTitleControler(CommonGeoChart ParentClass)
+            {
+                _parentClass = ParentClass;
+                titleVisible = true;
+                titleText = "";
+                titleTextBrush = Brushes.Black;
+                titleFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.SansSerif), 20, FontStyle.Bold, GraphicsUnit.Point);
+                titleTextFormat = new StringFormat();
+                titleTextFormat.Alignment = StringAlignment.Center;
+                titleTextFormat.LineAlignment = StringAlignment.Center;
+                titlePen = Pens.Black;
+                titleBrush = Brushes.White;
+            }
             /// <summary>
             /// Chart title text 
             /// </summary>
@@ -1852,6 +1866,25 @@ namespace Com.MelvoLor.GeoChart.Common
             private Brush legendBrush;
             private int legendColumnCount;
             private float legendSignAreaWidth;
+
+            internal ChartLegendControler(CommonGeoChart ParentClass)
+            {
+                _parentClass = ParentClass;
+                legendVisible = true;
+                legendHeaderText = "";
+                legendCategoriesText = "";
+                legendSeriesText = "";
+                legendTextBrush = Brushes.Black;
+                legendHeaderFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.SansSerif), 12, FontStyle.Bold, GraphicsUnit.Point);
+                legendBodyFont = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.SansSerif), 9, FontStyle.Regular, GraphicsUnit.Point);
+                legendHeaderTextFormat = new StringFormat();
+                legendHeaderTextFormat.Alignment = StringAlignment.Center;
+                legendBodyTextFormat = new StringFormat();
+                legendBodyTextFormat.Trimming = StringTrimming.EllipsisCharacter;
+                legendPen = Pens.Black;
+                legendBrush = Brushes.White;
+                legendColumnCount = 1;
+            }
 
             /// <summary>
             /// Chart header legend text - first word is the name of region which is hovered over by mouse pointer

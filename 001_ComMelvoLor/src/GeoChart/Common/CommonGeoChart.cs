@@ -6,7 +6,7 @@ namespace Com.MelvoLor.GeoChart.Common
     /// <summary>
     /// The event args class that provides infromation on percentage usage and message hint
     /// </summary>
-    public class ProgressEventArgs : System.EventArgs
+    public partial class ProgressEventArgs : System.EventArgs
     {
         /// <summary>
         /// int - percentage of completion
@@ -292,6 +292,14 @@ namespace Com.MelvoLor.GeoChart.Common
             /// RegionProperties.RegionChartProperties.RegionChartConnectionProperties - Properties to customize connection line
             /// </summary>
             public RegionChartConnectionProperties Connection;
+
+            internal RegionChartProperties(CommonGeoChart ParentClass)
+            {
+                this.ParentClass = ParentClass;
+                visible = !ParentClass.Regions.Chart.InitialyHideAllCharts;
+                Connection = new RegionChartConnectionProperties(ParentClass);
+                Wall = new ChartRegionsChartsWallControler(ParentClass);
+            }
 
             /// <summary>
             /// RegionProperties.RegionChartProperties.ChartRegionsChartsWallControler - Properies of wall

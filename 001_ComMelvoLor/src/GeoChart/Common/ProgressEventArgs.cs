@@ -3,7 +3,7 @@ using System;
 namespace Com.MelvoLor.GeoChart.Common
 {
 	
-	public class ProgressEventArgs : EventArgs
+	public partial class ProgressEventArgs : EventArgs
 	{
 		/// <summary>
 		/// When true, ErrorMessage describes the failure.

@@ -593,6 +593,85 @@ namespace Com.MelvoLor.GeoChart.Manager {
             }
         }
         /// <summary>
+        /// Transform the lights, as Transform_Object4D does the points of an object
+        /// </summary>
+        /// <param name="lights">the lights; empty slots are skipped</param>
+        /// <param name="mt">a matrix</param>
+        /// <param name="TransformationFlag">a flag of transform</param>
+        public static void Transform_Lights(gbLight[] lights, gbMatrix4D mt, TransformationControlFlags TransformationFlag) {
+            foreach (gbLight light in lights) {
+                if (light == null) {
+                    continue;
+                }
+                switch (TransformationFlag) {
+                case TransformationControlFlags.TransformLocalOnly:
+                    light.Position = gbPoint4D.Multiply(light.Position, mt);
+                    light.Direction = gbVector4D.Multiply(light.Direction, mt);
+                    break;
+                case TransformationControlFlags.TransformTransOnly:
+                    light.TPosition = gbPoint4D.Multiply(light.TPosition, mt);
+                    light.TDirection = gbVector4D.Multiply(light.TDirection, mt);
+                    break;
+                case TransformationControlFlags.TransformLocalToTrans:
+                    light.TPosition = gbPoint4D.Multiply(light.Position, mt);
+                    light.TDirection = gbVector4D.Multiply(light.Direction, mt);
+                    break;
+                case TransformationControlFlags.TransformCopyLocalToTrans:
+                    light.TPosition = new gbPoint4D(light.Position);
+                    light.TDirection = new gbVector4D(light.Direction);
+                    break;
+                }
+            }
+        }
+        /// <summary>
+        /// Move the object's local points to the world, by its WorldPosition.
+        /// </summary>
+        /// <param name="r">the object</param>
+        /// <param name="TransformationFlag">TransformLocalToTrans writes ORIG + WorldPosition into TRAN; TransformTransOnly adds WorldPosition to TRAN</param>
+        public static void Model_To_World_Object4D(gbObject4D r, TransformationControlFlags TransformationFlag) {
+            gbPoint4D w = r.WorldPosition;
+            for (int i = 0; i < r.PointsORIG.GetLength(0); i++) {
+                gbVertex4D[] vrtLoc = r.PointsORIG[i];
+                gbVertex4D[] vrtTrans = r.PointsTRAN[i];
+                for (int j = 0; j < vrtLoc.GetLength(0); j++) {
+                    gbPoint4D p = (TransformationFlag == TransformationControlFlags.TransformTransOnly) ? vrtTrans[j].v : vrtLoc[j].v;
+                    vrtTrans[j].v = new gbPoint4D(p.X + w.X, p.Y + w.Y, p.Z + w.Z, 1);
+                }
+            }
+            // The anchor points are held in world coordinates already.
+            r.WorldPositionTRAN = new gbPoint4D(r.WorldPosition);
+            r.CenterPositionTRAN = new gbPoint4D(r.CenterPosition);
+            r.LegendPositionTRAN = new gbPoint4D(r.LegendPosition);
+        }
+        /// <summary>
+        /// Computes the normal of every vertex of PointsORIG as the normalised sum of the normals
+        /// of the active triangles that use it.
+        /// </summary>
+        /// <param name="r">the object</param>
+        public static void Compute_Object_Vertex_Normals(gbObject4D r) {
+            for (int i = 0; i < r.PointsORIG.GetLength(0); i++) {
+                gbVertex4D[] vrt = r.PointsORIG[i];
+                for (int j = 0; j < vrt.Length; j++) {
+                    vrt[j].n = new gbVector4D(0, 0, 0, 1);
+                }
+                foreach (gbPoly4D poly in r.Triangles[i]) {
+                    if (!poly.IsActive) {
+                        continue;
+                    }
+                    gbVector4D normal = gbVector4D.CrossProduct(gbPoint4D.Build(vrt[poly.AngleA].v, vrt[poly.AngleB].v), gbPoint4D.Build(vrt[poly.AngleA].v, vrt[poly.AngleC].v));
+                    normal.Normalize();
+                    foreach (int index in new int[] { poly.AngleA, poly.AngleB, poly.AngleC }) {
+                        vrt[index].n.X += normal.X;
+                        vrt[index].n.Y += normal.Y;
+                        vrt[index].n.Z += normal.Z;
+                    }
+                }
+                for (int j = 0; j < vrt.Length; j++) {
+                    vrt[j].n.Normalize();
+                }
+            }
+        }
+        /// <summary>
         /// Convert 4D world to 3D camera space.
         /// </summary>
         /// <param name="r">the 4D object</param>

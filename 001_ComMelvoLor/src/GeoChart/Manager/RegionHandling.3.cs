@@ -2,10 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Drawing.Imaging;
-using Com.MelvoLor.GeoChart.IO;
 using Com.MelvoLor.GeoChart.Common;
-using Com.MelvoLor.GeoChart.Collections;
-using Com.MelvoLor.GeoChart.Management;
 
 namespace Com.MelvoLor.GeoChart.Manager
 {

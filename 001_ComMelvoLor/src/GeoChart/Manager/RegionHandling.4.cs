@@ -212,14 +212,14 @@ namespace Com.MelvoLor.GeoChart.Manager
 
 
             // Save the texture U and V indexes
-            tu1 = face.txrA.X;
-            tv1 = face.txrA.Y;
+            tu1 = (int)face.txrA.X;
+            tv1 = (int)face.txrA.Y;
 
-            tu2 = face.txrB.X;
-            tv2 = face.txrB.Y;
+            tu2 = (int)face.txrB.X;
+            tv2 = (int)face.txrB.Y;
 
-            tu3 = face.txrC.X;
-            tv3 = face.txrC.Y;
+            tu3 = (int)face.txrC.X;
+            tv3 = (int)face.txrC.Y;
 
 
 

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using Com.MelvoLor.GeoChart;
-using Com.MelvoLor.GeoChart.MapReader;
 
 namespace Com.MelvoLor.GeoChart.Manager
 {

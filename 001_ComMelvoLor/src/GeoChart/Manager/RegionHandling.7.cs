@@ -4,7 +4,7 @@ namespace Com.MelvoLor.GeoChart.Manager
 	using System.Drawing;
 	using Com.MelvoLor.GeoChart._4D;
 
-	public sealed class RegionHandling
+	public sealed partial class RegionHandling
 	{
 		internal static void Draw_Clip_Line(float x0, float y0, float z0, float x1, float y1, float z1, Color lineColor,
 			Bitmap scr, gbZbuffer buffer, ClippingRectangle cr)

@@ -1,9 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using Com.MelvoLor.GeoUtils;
-using Com.MelvoLor.GeoUtils.FontsDialog;
-using Com.MelvoLor.GeoReports;
 using Com.MelvoLor.GeoStorage;
 using Com.MelvoLor.GeoChart;
 using Com.MelvoLor.GeoChart._4D;

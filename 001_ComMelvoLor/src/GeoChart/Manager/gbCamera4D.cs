@@ -56,6 +56,43 @@ namespace Com.MelvoLor.GeoChart.Manager
 		public gbMatrix4D   mscr;             // Perspective to screen coords
 
 		/// <summary>
+		/// Creates a camera at position, turned by the Euler angles of direction, with a viewplane
+		/// 2 units wide and a viewing distance that makes it span fov degrees.
+		/// </summary>
+		public static gbCamera4D InitCamera(CameraModel model, gbVector4D position, gbVector4D direction, gbVector4D target,
+			float nearZ, float farZ, float fov, int width, int height)
+		{
+			gbCamera4D cam = new gbCamera4D();
+			cam.cameraModel = model;
+			cam.Position = new gbPoint4D(position.X, position.Y, position.Z, 1);
+			cam.Direction = new gbVector4D(direction);
+			cam.Target = new gbPoint4D(target.X, target.Y, target.Z, 1);
+
+			cam.u = new gbVector4D(1, 0, 0, 1);
+			cam.v = new gbVector4D(0, 1, 0, 1);
+			cam.n = new gbVector4D(0, 0, 1, 1);
+
+			cam.NearClipZ = nearZ;
+			cam.FarClipZ = farZ;
+			cam.FOV = fov;
+
+			cam.viewport_width = width;
+			cam.viewport_height = height;
+			cam.viewport_center_x = (width - 1) / 2f;
+			cam.viewport_center_y = (height - 1) / 2f;
+			cam.aspect_ratio = (float)width / (float)height;
+
+			cam.viewplane_width = 2;
+			cam.viewplane_height = 2 / cam.aspect_ratio;
+			cam.ViewingDistance = 0.5f * cam.viewplane_width / (float)Math.Tan(fov * Math.PI / 360.0);
+
+			cam.mcam = new gbMatrix4D();
+			cam.mper = new gbMatrix4D();
+			cam.mscr = new gbMatrix4D();
+			return cam;
+		}
+
+		/// <summary>
 		/// This function create the world to camera transform using the 
 		/// Euler camera model
 		/// </summary>

@@ -65,6 +65,35 @@ namespace Com.MelvoLor.GeoChart.Manager
 		float   spot_inner;  // inner angle for spot light
 		float   spot_outer;  // outer angle for spot light
 		float   pf;      // power factor/falloff for spot light
+
+		/// <summary>
+		/// Puts a new light in lights[index]. The direction is normalised, and the T fields start
+		/// as copies of the world-space ones.
+		/// </summary>
+		public static void InitLight(gbLight[] lights, int index, LightState state, LightType type,
+			gbPoint4D position, gbVector4D direction, Color ambient, Color diffuse, Color specular,
+			float kc, float kl, float kq, float spotInner, float spotOuter, float pf)
+		{
+			gbLight light = new gbLight();
+			light.id = index;
+			light.lightState = state;
+			light.lightType = type;
+			light.Ambient = ambient;
+			light.Diffuse = diffuse;
+			light.Specular = specular;
+			light.Position = new gbPoint4D(position);
+			light.Direction = new gbVector4D(direction);
+			light.Direction.Normalize();
+			light.TPosition = new gbPoint4D(light.Position);
+			light.TDirection = new gbVector4D(light.Direction);
+			light.kc = kc;
+			light.kl = kl;
+			light.kq = kq;
+			light.spot_inner = spotInner;
+			light.spot_outer = spotOuter;
+			light.pf = pf;
+			lights[index] = light;
+		}
 	}
 
 }
