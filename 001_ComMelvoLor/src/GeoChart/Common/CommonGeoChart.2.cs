@@ -249,6 +249,29 @@ namespace Com.MelvoLor.GeoChart.Common
         }
 
         /// <summary>
+        /// Builds the world again for a picture of scaledSize: the regions and their charts from
+        /// the current settings and data, the camera where Camera puts it, and the lights turned
+        /// into the camera's view. The pipeline changes the objects it runs, so every picture
+        /// needs a new world.
+        /// </summary>
+        internal void ReconstructWorld(Size scaledSize)
+        {
+            regions = rgnHandler.Create3Dregions(ChartMetadata, this, Regions.BottomColor, Regions.Border.Color);
+            regionsCharts = rgnHandler.CreateRegionsCharts(data, Regions.Chart.VerticalOffset, this, Regions.Chart.GridColor);
+
+            InitCamera(CameraModel.Euler, new gbVector4D(Camera.Position.X, Camera.Position.Y, Camera.Position.Z, 1),
+                new gbVector4D(Camera.Orientation.U, Camera.Orientation.V, Camera.Orientation.N, 1), 5, 8000f, Camera.FieldOfView, scaledSize.Width, scaledSize.Height);
+            gbCamera4D.BuildEulerCamera(camera, CameraRotationSequence.YXZ);
+
+            gbVector4D lightDIR = new gbVector4D(Light.orientation.U, Light.orientation.V, Light.orientation.N, 1);
+            gbLight.InitLight(lights, 2, LightState.On, LightType.Infinite, new gbPoint4D(0, 0, 0, 1), lightDIR, Color.Black, Color.FromArgb(64, 64, 64), Color.Black, 0, 0, 0, 0, 0, 0);
+            RegionHandling.Transform_Lights(lights, camera.mcam, TransformationControlFlags.TransformLocalToTrans);
+
+            rgnHandler.CreateVirtualWorld(regions, camera, lights, scaledSize.Width, scaledSize.Height, false);
+            rgnHandler.CreateVirtualWorld(regionsCharts, camera, lights, scaledSize.Width, scaledSize.Height, Regions.Chart.AutoRotateTowardsCamera);
+        }
+
+        /// <summary>
         /// For EXE ONLY - Generates Bitmap of chart region and returnes it
         /// </summary>
         /// <returns>Bitmap of chart region</returns>
