@@ -8,6 +8,9 @@ using Com.MelvoLor.GeoChart.Common;
 using Com.MelvoLor.GeoChart.GENERIC;
 using Xunit;
 
+// libgdiplus and Windows Forms under Mono are not safe to drive from several threads at once.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace EasyChart3DGeo.Tests
 {
     public class GeoChartTests
