@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Com.MelvoLor.GeoChart.Interpreter;
 
 namespace Com.MelvoLor.GeoChart.EasyChart3DGeo
 {
@@ -67,6 +66,17 @@ namespace Com.MelvoLor.GeoChart.EasyChart3DGeo
 			}
 		}
 						
+		/// <summary>
+		/// Easy Chart 3D Geo constant, the folder of the program's files
+		/// </summary>
+		static internal string ApplicationFilesPath
+		{
+			get
+			{
+				return AppDomain.CurrentDomain.BaseDirectory;
+			}
+		}
+
 		/// <summary>
 		/// Easy Chart 3D Geo constant
 		/// </summary>
@@ -258,7 +268,7 @@ namespace Com.MelvoLor.GeoChart.EasyChart3DGeo
 			string key_hi = @"æ¶³æ´±æ¯¼£";
 			string key_le = @"ä°ÿÿ™±ŽŠ";
 			string key_res = "";
-			for (int i = 0; i < key_hi.Length; i++)
+			for (int i = 0; i < Math.Min(key_hi.Length, key_le.Length); i++)
 			{
 				key_res += ((char)((key_hi.Substring(i,1).ToCharArray())[0]^(key_le.Substring(i,1).ToCharArray())[0])).ToString() ;
 			}

@@ -1,13 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using Com.MelvoLor.Collections;
-using Com.MelvoLor.Services;
-using Com.MelvoLor.Services.Utility;
-using Com.MelvoLor.GeoControls.Controls;
-using Com.MelvoLor.GeoChart.EasyDraw;
-using Com.MelvoLor.GeoChart.EasyChart3DGeo.StringLocalizations;
-using Com.MelvoLor.GeoData.Utilities;
 
 namespace Com.MelvoLor.GeoChart.EasyChart3DGeo
 {

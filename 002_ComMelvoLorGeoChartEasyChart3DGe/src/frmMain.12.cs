@@ -8,9 +8,6 @@ namespace Com.MelvoLor.GeoChart.EasyChart3DGeo
 
 
 	using Com.MelvoLor.GeoChart.Common;
-	using Com.MelvoLor.GeoChart.CommonUI;
-	using Com.MelvoLor.GeoChart.Licensing;
-	using Com.MelvoLor.GeoChart.Data.Worksheet;
 
 
 	public partial class frmMain : System.Windows.Forms.Form
@@ -45,7 +42,7 @@ namespace Com.MelvoLor.GeoChart.EasyChart3DGeo
 			chart.Regions.Chart.AutoRotateTowardsCamera = AppConfiguration.RotateChartsTowardsCamera;
 			if (this.radioButtonTypeCylinder.Checked) chart.ChartType = ChartTypes.Cylinders;
 			else if (this.radioButtonTypeCube.Checked) chart.ChartType = ChartTypes.Cubes;
-			else if (this.radioButtonTypePie.Checked) chart.ChartType = ChartTypes.Pies;
+			else if (this.radioButtonTypePie.Checked) chart.ChartType = ChartTypes.Pie;
 			else chart.ChartType =  ChartTypes.Cylinders;
 			chart.ChartTypeProperties.Cylinder.RingColor = AppConfiguration.RegionChartRingColor;
 			chart.ChartTypeProperties.Cube.RingColor = AppConfiguration.RegionChartRingColor;
@@ -209,12 +206,12 @@ namespace Com.MelvoLor.GeoChart.EasyChart3DGeo
 			// Pie charts use one fifth of the range and step. For example, a maximum of 120 gives
 			// a pie grid maximum of 24.
 			chart.AxisY.GridMaximumValue = 
-				chart.ChartType != ChartTypes.Pies ? 
+				chart.ChartType != ChartTypes.Pie ? 
 				(float) numYaxisRangeManualMaximum.Value :
 				(float) numYaxisRangeManualMaximum.Value / 5.0f;
 			chart.AxisY.GridMinimumValue = (float) numYaxisRangeManualMinimum.Value;
 			chart.AxisY.GridStep = 
-				chart.ChartType != ChartTypes.Pies ?
+				chart.ChartType != ChartTypes.Pie ?
 				(float) numYaxisRangeManualStep.Value :
 				(float) numYaxisRangeManualStep.Value / 5.0f;
 			chart.Regions.Chart.GapDepthPercentage = Convert.ToSingle(numColumnGapDepth.Value);
@@ -225,9 +222,9 @@ namespace Com.MelvoLor.GeoChart.EasyChart3DGeo
 			}
 			chart.AxisZ.DepthPercentage = trackBarRegionsChartRelativeDepth.Value / 10.0f;
 			chart.AxisX.WidthPercentage = trackBarRegionsChartRelativeWidth.Value / 10.0f;
-			if (radioButtonModeDraft.Checked) chart.RenderingQuality = RenderingQualityTypes.QualityMinimal;
-			else if (radioButtonModeNormal.Checked) chart.RenderingQuality = RenderingQualityTypes.QualityStandard;
-			else chart.RenderingQuality = RenderingQualityTypes.QualityHigh;
+			if (radioButtonModeDraft.Checked) chart.RenderingQuality = RenderingQualityTypes.DraftQuality;
+			else if (radioButtonModeNormal.Checked) chart.RenderingQuality = RenderingQualityTypes.NormalQuality;
+			else chart.RenderingQuality = RenderingQualityTypes.PremiumQuality;
 			// Rendering size is fixed at 1024×768, and the preview bitmap is sized to match.
 			chart.Width = 1024;
 			chart.Height = 768;
@@ -286,6 +283,40 @@ namespace Com.MelvoLor.GeoChart.EasyChart3DGeo
 				}
 			}
 			Application.DoEvents();
+		}
+
+		/// <summary>
+		/// Called on the worker thread when GetBitmap, started by scheduleGenerating, is done:
+		/// hands the picture to the form's own thread.
+		/// </summary>
+		private void ResultGeneratingCallbackMethod(IAsyncResult ar)
+		{
+			delegateGetBitmapAsync d = (delegateGetBitmapAsync)ar.AsyncState;
+			Bitmap result = d.EndInvoke(ar);
+			this.BeginInvoke(new MethodInvoker(delegate { ResultGenerated(result); }));
+		}
+
+		/// <summary>
+		/// Shows the finished picture and puts back what scheduleGenerating changed.
+		/// </summary>
+		private void ResultGenerated(Bitmap result)
+		{
+			blnResultAborted = blnResultAbort;
+			blnResultGenerating = false;
+			blnResultAbort = false;
+			this.bmpResultBackscr = result;
+			this.bmpResult.Image = result;
+
+			grbOutputFormat.Enabled = true;
+			grbTarget.Enabled = true;
+			cmdGenerateAbort.Text = "&Preview";
+			cmdGeneratePersistent.Text = "&Generate";
+			pbrProgress.Visible = false;
+			pbrProgressP.Visible = false;
+			this.lblProgress.Text = "";
+			this.tabResult.Text = "Preview";
+			this.Text = PreferencesMainFormTitle();
+			listBoxProgress.Items.Add(blnResultAborted ? "Drawing aborted" : "Chart drawn");
 		}
 
 		private void tabResult_Paint(object sender, System.Windows.Forms.PaintEventArgs e)

@@ -7,7 +7,6 @@ using System.Xml;
 using Microsoft.Win32;
 using System.IO; using System.Xml.Serialization;
 using Com.MelvoLor.GeoChart.EasyChart3DGeo;
-using Com.MelvoLor.GeoChart.SharedDataObjects;
 
 namespace Com.MelvoLor.GeoChart.EasyChart3DGeo
 {

@@ -206,6 +206,7 @@ namespace Com.MelvoLor.GeoChart.EasyChart3DGeo
 				this.bmpResult.Size = new System.Drawing.Size(640, 480);
 				this.bmpResult.TabIndex = 5;
 				this.bmpResult.TabStop = false;
+				this.bmpResult.MouseMove += new System.Windows.Forms.MouseEventHandler(this.bmpResult_MouseMove);
 				// 
 				// cmdResultPrev
 				// 

@@ -283,7 +283,7 @@ namespace Com.MelvoLor.GeoChart.EasyChart3DGeo
 			string myData20 = "[" + AppConfiguration.ApplicationFilesPath+ "]";
 			string myData46 = "Copyright © Ivan Horvat";
 			string result = "";
-			for ( int i=0; i < myData20.Length; i++ )
+			for ( int i=0; i < Math.Min(myData20.Length, myData46.Length); i++ )
 			{
 				result += ( (char)(myData20.Substring(i,1).ToCharArray()[0] ^ myData46.Substring(i,1).ToCharArray()[0]) ).ToString();
 			}

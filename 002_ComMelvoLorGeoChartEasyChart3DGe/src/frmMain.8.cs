@@ -197,7 +197,7 @@ namespace Com.MelvoLor.GeoChart.EasyChart3DGeo
                 // create a copy of grid on clipboard
                 string row = "";
                 string gridContent = "";
-                string separator = Common.ListSeparator;
+                string separator = System.Globalization.CultureInfo.CurrentCulture.TextInfo.ListSeparator;
                 WorksheetItem wsItem;
                 int countCategories = this.countCategories();
                 // The copy is always tab-separated, which spreadsheets accept when pasting.
@@ -230,6 +230,102 @@ namespace Com.MelvoLor.GeoChart.EasyChart3DGeo
                 MessageBox.Show("Error copying data to clipboard. (code: 14)", "Paste action result", MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);
             }
             // Runs whether or not the copy succeeded.
+            AbortGeneration(true, false);
+        }
+        #endregion
+
+        #region -- cmdWorksheetPaste
+        /// <summary>
+        /// Fills the worksheet from the clipboard, in the form cmdWorksheetCopy_Click writes: one
+        /// line per row, cells split by tabs or by the list separator. When the first cell is not
+        /// a number, every line is taken BY REGION: its first cell names the region and the rest
+        /// are its values, the n-th line of a region going to its n-th series. Otherwise the
+        /// lines are pasted RAW, their top left at the current cell. Nothing changes unless every
+        /// line fits.
+        /// </summary>
+        private void cmdWorksheetPaste_Click(object sender, System.EventArgs e)
+        {
+            try
+            {
+                IDataObject clip = Clipboard.GetDataObject();
+                string text = clip == null ? null : (string)clip.GetData(DataFormats.Text);
+                if (dsWorksheet == null || text == null || text.Trim().Length == 0)
+                {
+                    MessageBox.Show("There is no text on the clipboard to paste. (code: 15)", "Paste action result", MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);
+                    return;
+                }
+
+                string listSeparator = System.Globalization.CultureInfo.CurrentCulture.TextInfo.ListSeparator;
+                System.Collections.ArrayList lines = new System.Collections.ArrayList();
+                foreach (string line in text.Replace("\r", "").Split('\n'))
+                {
+                    if (line.Trim().Length > 0)
+                    {
+                        lines.Add(line.Split(new string[] { line.IndexOf('\t') >= 0 ? "\t" : listSeparator }, StringSplitOptions.None));
+                    }
+                }
+
+                int countCategories = this.countCategories();
+                double dummy;
+                bool byRegion = !double.TryParse(((string[])lines[0])[0].Trim(), System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.CurrentCulture, out dummy);
+                int firstRow = byRegion ? 0 : Math.Max(0, dataGridWorksheet.CurrentCell.RowNumber);
+                int firstColumn = byRegion ? 0 : Math.Max(0, dataGridWorksheet.CurrentCell.ColumnNumber - (countSeries() > 1 ? 4 : 3));
+                int firstCell = byRegion ? 1 : 0;
+
+                // The rows and values to write, all checked before any is written.
+                WorksheetItem[] targets = new WorksheetItem[lines.Count];
+                double[][] values = new double[lines.Count][];
+                System.Collections.Hashtable seen = new System.Collections.Hashtable();
+                for (int i = 0; i < lines.Count; i++)
+                {
+                    string[] cells = (string[])lines[i];
+                    if (byRegion)
+                    {
+                        string region = cells[0].Trim();
+                        int occurrence = seen.ContainsKey(region) ? (int)seen[region] : 0;
+                        seen[region] = occurrence + 1;
+                        for (int r = 0; r < dsWorksheet.Count && targets[i] == null; r++)
+                        {
+                            WorksheetItem item = (WorksheetItem)dsWorksheet[r];
+                            if (item.RegionName == region && occurrence-- == 0)
+                            {
+                                targets[i] = item;
+                            }
+                        }
+                        if (targets[i] == null)
+                        {
+                            throw new FormatException("line " + (i + 1) + ": the worksheet has no (further) row for region '" + region + "'");
+                        }
+                    }
+                    else if (firstRow + i < dsWorksheet.Count)
+                    {
+                        targets[i] = (WorksheetItem)dsWorksheet[firstRow + i];
+                    }
+                    values[i] = new double[cells.Length - firstCell];
+                    for (int j = 0; j < values[i].Length; j++)
+                    {
+                        if (!double.TryParse(cells[firstCell + j].Trim(), System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.CurrentCulture, out values[i][j]))
+                        {
+                            throw new FormatException("line " + (i + 1) + ", cell " + (firstCell + j + 1) + ": '" + cells[firstCell + j] + "' is not a number");
+                        }
+                    }
+                }
+
+                // Rows and columns beyond the worksheet are left out.
+                for (int i = 0; i < lines.Count; i++)
+                {
+                    for (int j = 0; targets[i] != null && j < values[i].Length && firstColumn + j < countCategories; j++)
+                    {
+                        targets[i].val[firstColumn + j] = values[i][j];
+                    }
+                }
+                cmWorksheet.Refresh();
+                dataGridWorksheet.Refresh();
+            }
+            catch (Exception pasteEx)
+            {
+                MessageBox.Show("Error pasting data from clipboard: " + pasteEx.Message + " (code: 15)", "Paste action result", MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);
+            }
             AbortGeneration(true, false);
         }
         #endregion

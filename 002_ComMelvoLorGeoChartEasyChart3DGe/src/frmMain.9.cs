@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Com.MelvoLor.GeoChart;
-using Com.MelvoLor.GeoChart.SendMail;
 using Com.MelvoLor.GeoChart.Common;
 using System.Drawing.Drawing2D;
 using System.Runtime.Remoting;

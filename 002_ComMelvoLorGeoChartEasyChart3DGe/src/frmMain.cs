@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Com.MelvoLor.GeoChart.Common;
 using Com.MelvoLor.GeoChart.GENERIC;
-using Com.MelvoLor.GeoChart.Platform;
 
 namespace Com.MelvoLor.GeoChart.EasyChart3DGeo
 {
@@ -398,7 +397,7 @@ namespace Com.MelvoLor.GeoChart.EasyChart3DGeo
 				encrString2 += (char)((int)(buf2.Substring(i, 1).ToCharArray()[0]) ^ (int)(key2.Substring(i % key2.Length, 1).ToCharArray()[0]));
 			}
 			txtTargetEmailBody.Text = encrString3 + "\r\n\r\n" + encrString2;
-			chart.Background.Mode = BackgroundModes.Solid;
+			chart.Background.Mode = BackgroundModes.Brush;
 
 			radioButtonRes640_480.Enabled = false;
 			radioButtonRes800_600.Enabled = false;
