@@ -260,6 +260,12 @@ namespace Com.MelvoLor.GeoChart.EasyChart3DGeo
 
 		private void ProgressCallback(object sender, ProgressEventArgs e) 
 		{
+			// GetBitmap reports from its worker thread; the form is only touched on its own.
+			if (this.InvokeRequired)
+			{
+				this.BeginInvoke(new ProgressEventHandler(ProgressCallback), new object[] { sender, e });
+				return;
+			}
 			// At 100% nothing is updated here; the final image is set elsewhere. DoEvents still
 			// runs on every callback, so the UI keeps refreshing during rendering.
 			if (e.Percentage != 100)
@@ -274,7 +280,7 @@ namespace Com.MelvoLor.GeoChart.EasyChart3DGeo
 					try
 					{
 						//ako se picture bimpa, evo će iznimka
-						this.bmpResult.Image = e.imgPreview;
+						this.bmpResult.Image = new Bitmap(e.imgPreview);
 					}
 					catch(System.Exception)
 					{
@@ -304,8 +310,9 @@ namespace Com.MelvoLor.GeoChart.EasyChart3DGeo
 			blnResultAborted = blnResultAbort;
 			blnResultGenerating = false;
 			blnResultAbort = false;
-			this.bmpResultBackscr = result;
-			this.bmpResult.Image = result;
+			// libgdiplus leaves a large 24-bit picture out of a PictureBox, so a 32-bit copy is shown.
+			this.bmpResultBackscr = new Bitmap(result);
+			this.bmpResult.Image = this.bmpResultBackscr;
 
 			grbOutputFormat.Enabled = true;
 			grbTarget.Enabled = true;

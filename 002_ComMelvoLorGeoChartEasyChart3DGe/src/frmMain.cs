@@ -296,6 +296,9 @@ namespace Com.MelvoLor.GeoChart.EasyChart3DGeo
 		public frmMain()
 		{
 			InitializeComponent();
+			// Mono's DataGrid takes no current cell before it has a window handle, and the
+			// worksheet is filled from any later step, so its handle is made now.
+			IntPtr worksheetHandle = dataGridWorksheet.Handle;
 			chart.Regions.Border.Color = Color.LightGray;
 
 			PreferencesAdjustFormElementsSize();
