@@ -901,13 +901,18 @@ namespace Com.MelvoLor.GeoChart.EasyChart3DGeo {
 				this.SetStartButtonState(blnGenerating);
 				
 				delegateCreateAVIAsync d = new delegateCreateAVIAsync(this.CreateAVI);
-				// CreateAVI runs on a thread-pool thread. The delegate itself is passed as state
-				// so the callback can retrieve it.
+				// CreateAVI is started on a thread-pool thread and hands its work to the form's
+				// thread. The delegate itself is passed as state so the callback can retrieve it.
 				d.BeginInvoke(new delegateAbortCreateAVI(AbortGeneratingResult), new AsyncCallback(ResultGeneratingCallbackMethodAVI), d);
 			}
 		}
 
 		private void ResultGeneratingCallbackMethodAVI(IAsyncResult ar) {
+			// The form is only touched on its own thread.
+			if (this.InvokeRequired) {
+				this.Invoke(new AsyncCallback(ResultGeneratingCallbackMethodAVI), new object[] { ar });
+				return;
+			}
 			delegateCreateAVIAsync d = (delegateCreateAVIAsync)ar.AsyncState;
 			this.Text = this.formTitle;
 			if (blnAbort) {
@@ -926,6 +931,12 @@ namespace Com.MelvoLor.GeoChart.EasyChart3DGeo {
 		}
 		
 		private void CreateAVI(delegateAbortCreateAVI abortCallback) {
+			// The animation touches the form, which is only done on its own thread; the form's
+			// messages are handled between frames.
+			if (this.InvokeRequired) {
+				this.Invoke(new delegateCreateAVIAsync(CreateAVI), new object[] { abortCallback });
+				return;
+			}
 			CommonGeoChart chart = frmMain.chart;
 			
 			// Collect all regions, set them into right order and assign them into flightposition array.
@@ -994,11 +1005,12 @@ namespace Com.MelvoLor.GeoChart.EasyChart3DGeo {
 				gPreview.Dispose();
 
 				Rectangle from = new Rectangle(0, 0, pic.Width, pic.Height);
-				// The source rectangle has a negative height, so the rendered picture lands
-				// vertically mirrored in the writer's frame bitmap.
-				Rectangle to = new Rectangle(0, (int)pic.Height, pic.Width, -pic.Height);
+				// The rendered picture lands vertically mirrored in the writer's frame bitmap, whose
+				// rows an AVI keeps from the bottom up. It is flipped first, because libgdiplus draws
+				// nothing from a source rectangle of negative height.
+				pic.RotateFlip(RotateFlipType.RotateNoneFlipY);
 
-				gTarget.DrawImage(pic, from, to, GraphicsUnit.Pixel);
+				gTarget.DrawImage(pic, from, from, GraphicsUnit.Pixel);
 
 				// The first step of each flight (subSlideNo 0) is written pause times and every
 				// other step once. With pause 0, those first steps are not written at all.
@@ -1023,6 +1035,7 @@ namespace Com.MelvoLor.GeoChart.EasyChart3DGeo {
 				double estimatedMinutes = Math.Floor(estimatedSeconds2 / 60);
 
 				this.prbProgress.Value = (int)(percent * 100);
+				Application.DoEvents();
 				// The first few frames give unsteady estimates, so text appears only from the
 				// fifth frame on.
 				if (i > 3) {

@@ -324,6 +324,61 @@ namespace Com.MelvoLor.GeoChart.EasyChart3DGeo
 			this.tabResult.Text = "Preview";
 			this.Text = PreferencesMainFormTitle();
 			listBoxProgress.Items.Add(blnResultAborted ? "Drawing aborted" : "Chart drawn");
+			if (blnResultPersist && !blnResultAborted)
+			{
+				PersistResult(result);
+			}
+		}
+
+		/// <summary>
+		/// Writes the picture just drawn, in the chosen format, into a temporary sub-folder and
+		/// delivers it as the AVI branch of cmdGeneratePersistent_Click delivers the animation.
+		/// </summary>
+		private void PersistResult(Bitmap result)
+		{
+			bool blnSuccess = true;
+			System.Random rnd = new Random((int)(System.DateTime.Now.Ticks % 4999999L));
+			string outFilenameFull = Path.GetDirectoryName(txtTargetPathFile.Text);
+			string tempFolderToWorkIn = this.GetTemporaryFolder();
+			string temporarySubfolderUNIQUE = this.GetTemporarySubfolderUNIQUE();
+			string outFilenameJustName = Path.GetFileNameWithoutExtension(txtTargetPathFile.Text);
+			string extension = ".png";
+			System.Drawing.Imaging.ImageFormat format = System.Drawing.Imaging.ImageFormat.Png;
+			if (radioButtonOutputFormatBMP.Checked) { extension = ".bmp"; format = System.Drawing.Imaging.ImageFormat.Bmp; }
+			else if (radioButtonOutputFormatJPG.Checked) { extension = ".jpg"; format = System.Drawing.Imaging.ImageFormat.Jpeg; }
+			else if (radioButtonOutputFormatSmartChart.Checked) { extension = ".exe"; }
+			else if (radioButtonOutputFormatGIF.Checked) { extension = ".gif"; format = System.Drawing.Imaging.ImageFormat.Gif; }
+			else if (radioButtonOutputFormatTIFF.Checked) { extension = ".tif"; format = System.Drawing.Imaging.ImageFormat.Tiff; }
+			else if (radioButtonOutputFormatWMF.Checked) { extension = ".wmf"; format = System.Drawing.Imaging.ImageFormat.Wmf; }
+			// As GDI+ does, a format the platform cannot encode is written by the PNG encoder.
+			if (!Array.Exists(System.Drawing.Imaging.ImageCodecInfo.GetImageEncoders(), codec => codec.FormatID == format.Guid))
+			{
+				format = System.Drawing.Imaging.ImageFormat.Png;
+			}
+			string outputFile = outFilenameJustName + extension;
+
+			listBoxProgress.Items.Add("Saving chart");
+			try
+			{
+				System.IO.Directory.CreateDirectory(tempFolderToWorkIn + temporarySubfolderUNIQUE);
+				if (radioButtonOutputFormatSmartChart.Checked)
+				{
+					CreateSmartChart(result, tempFolderToWorkIn + temporarySubfolderUNIQUE, outputFile);
+				}
+				else
+				{
+					result.Save(Path.Combine(tempFolderToWorkIn + temporarySubfolderUNIQUE, outputFile), format);
+				}
+			}
+			catch (System.Exception exex)
+			{
+				listBoxProgress.Items.Add("ERROR: creating temporary file.");
+				listBoxProgress.Items.Add("ERROR: description: " + exex.Message);
+				blnSuccess = false;
+			}
+			blnSuccess = DeliverOutput(blnSuccess, blnSuccess, rnd, tempFolderToWorkIn, temporarySubfolderUNIQUE,
+				outFilenameFull, outFilenameJustName, extension, Path.DirectorySeparatorChar + outputFile, tempFolderToWorkIn + temporarySubfolderUNIQUE);
+			listBoxProgress.Items.Add(blnSuccess ? "Chart saved" : "Chart not saved");
 		}
 
 		private void tabResult_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
@@ -499,112 +554,8 @@ namespace Com.MelvoLor.GeoChart.EasyChart3DGeo
 					
 					
 
-					// The archive name is ticks plus a six-digit random number (100000..999998).
-					// It sits directly in the temp folder, not in the subfolder, so it is not
-					// included in its own zip.
-					string outputFINALarchive = 
-						tempFolderToWorkIn + System.Convert.ToString(System.DateTime.Now.Ticks) +  '-' +
-						System.Convert.ToString(100000 + rnd.Next(899999)) +  ".zip";
-
-					
-
-					if (result == DialogResult.OK)
-					{
-						if(checkBoxZIPoutput.Checked)
-						{
-							try
-							{
-								listBoxProgress.Items.Add("Packing to archive");
-								EntryToArc(tempFolderToWorkIn + temporarySubfolderUNIQUE, outputFINALarchive);
-							}
-							catch (System.Exception ex)
-							{
-								listBoxProgress.Items.Add("ERROR: creating ZIP file.");
-								listBoxProgress.Items.Add("ERROR: description: " + ex.Message);
-								blnSuccess = false;
-							}
-						}
-
-						// FILE TARGET: try to place result in desired output FILE
-						if (radioButtonTargetIsFile.Checked)
-						{
-							try
-							{
-								listBoxProgress.Items.Add("Saving to file");
-								if (checkBoxZIPoutput.Checked)
-								{
-									// output zip
-									if (System.IO.File.Exists(outFilenameFull + System.IO.Path.DirectorySeparatorChar + outFilenameJustName + ".zip"))
-										System.IO.File.Delete(outFilenameFull + System.IO.Path.DirectorySeparatorChar + outFilenameJustName + ".zip");
-									System.IO.File.Move(outputFINALarchive, outFilenameFull + System.IO.Path.DirectorySeparatorChar + outFilenameJustName + ".zip");
-								}
-								else
-								{
-									// output avi
-									if (System.IO.File.Exists(outFilenameFull + System.IO.Path.DirectorySeparatorChar + outFilenameJustName + outputTypeExtensionWAVI))
-										System.IO.File.Delete(outFilenameFull + System.IO.Path.DirectorySeparatorChar + outFilenameJustName + outputTypeExtensionWAVI);
-									System.IO.File.Move(tempFolderToWorkIn + temporarySubfolderUNIQUE + animatFilenameAVI, outFilenameFull + System.IO.Path.DirectorySeparatorChar + outFilenameJustName + outputTypeExtensionWAVI);
-								}
-							}
-							catch (System.Exception exex)
-							{
-								listBoxProgress.Items.Add("ERROR: saving file.");
-								listBoxProgress.Items.Add("ERROR: description: " + exex.Message);
-								blnSuccess = false;
-							}
-						}
-						else if (radioButtonTargetIsEmail.Checked)
-						{
-							// EMAIL TARGET: we have an final AVI file.... deliver it to client..
-							listBoxProgress.Items.Add("Sending email");
-							try
-							{
-								System.Web.Mail.MailMessage emailer;
-								emailer = new System.Web.Mail.MailMessage();
-								emailer.From = "sender@mailer.example";
-								emailer.To = this.txtTargetEmailToList.Text;
-								emailer.Subject = this.txtTargetEmailSubject.Text;
-								emailer.Body = this.txtTargetEmailBody.Text + "\r\n\r\n\r\n" +
-									"---------------------------------------------------------\r\n" +
-									"For HELP related to attached Chart created with 'Easy Chart 3D Geo [version 1.0]' contact our support team at http://www.vendor.example";
-								if (checkBoxZIPoutput.Checked)
-								{
-									emailer.Attachments.Add(new System.Web.Mail.MailAttachment(outputFINALarchive, System.Web.Mail.MailEncoding.Base64));
-								}
-								else
-								{
-									emailer.Attachments.Add(new System.Web.Mail.MailAttachment(tempFolderToWorkIn + temporarySubfolderUNIQUE + animatFilenameAVI, System.Web.Mail.MailEncoding.Base64));
-								}
-
-								System.Web.Mail.SmtpMail.Send(emailer);
-							}
-							catch (System.Exception exex)
-							{
-								listBoxProgress.Items.Add("ERROR: sending email.");
-								listBoxProgress.Items.Add("ERROR: description: " + exex.Message);
-								// Failures when sending mail are often wrapped twice, so the
-								// innermost message is logged when it exists.
-								if (exex.InnerException != null && exex.InnerException.InnerException != null)
-									listBoxProgress.Items.Add("ERROR: description: " + exex.InnerException.InnerException.Message);
-								blnSuccess = false;
-							}
-							
-							System.IO.File.Delete(entrywithinToolongGIAVI + System.IO.Path.DirectorySeparatorChar + Path.GetFileNameWithoutExtension(txtTargetPathFile.Text) + outputTypeExtensionWAVI);
-						}
-					}
-					
-					// This cleanup runs for every dialog result, including Cancel and failed
-					// steps.
-					try
-					{
-						System.IO.Directory.Delete(tempFolderToWorkIn + temporarySubfolderUNIQUE, true);
-					}
-					catch (System.Exception exex)
-					{
-						listBoxProgress.Items.Add("ERROR: deleting temporary file.");
-						listBoxProgress.Items.Add("ERROR: description: " + exex.Message);
-						blnSuccess = false;
-					}
+					blnSuccess = DeliverOutput(blnSuccess, result == DialogResult.OK, rnd, tempFolderToWorkIn, temporarySubfolderUNIQUE,
+						outFilenameFull, outFilenameJustName, outputTypeExtensionWAVI, animatFilenameAVI, entrywithinToolongGIAVI);
 					listBoxProgress.Items.Add("Animator finished");
 					this.lblProgress.Text = "";
 					this.tabResult.Text = "Preview";
@@ -632,6 +583,124 @@ namespace Com.MelvoLor.GeoChart.EasyChart3DGeo
 					blnResultPersist = true;
 				}
 			}
+		}
+
+		/// <summary>
+		/// Delivers the output that lies in the temporary sub-folder as animatFilenameAVI: packed
+		/// into a ZIP when asked, then moved to the target path as outFilenameJustName with its
+		/// extension, or mailed; the temporary sub-folder is removed in any case. Returns false
+		/// when a step failed.
+		/// </summary>
+		private bool DeliverOutput(bool blnSuccess, bool deliver, System.Random rnd, string tempFolderToWorkIn, string temporarySubfolderUNIQUE,
+			string outFilenameFull, string outFilenameJustName, string outputTypeExtensionWAVI, string animatFilenameAVI, string entrywithinToolongGIAVI)
+		{
+			// The archive name is ticks plus a six-digit random number (100000..999998).
+			// It sits directly in the temp folder, not in the subfolder, so it is not
+			// included in its own zip.
+			string outputFINALarchive = 
+				tempFolderToWorkIn + System.Convert.ToString(System.DateTime.Now.Ticks) +  '-' +
+				System.Convert.ToString(100000 + rnd.Next(899999)) +  ".zip";
+
+			
+
+			if (deliver)
+			{
+				if(checkBoxZIPoutput.Checked)
+				{
+					try
+					{
+						listBoxProgress.Items.Add("Packing to archive");
+						EntryToArc(tempFolderToWorkIn + temporarySubfolderUNIQUE, outputFINALarchive);
+					}
+					catch (System.Exception ex)
+					{
+						listBoxProgress.Items.Add("ERROR: creating ZIP file.");
+						listBoxProgress.Items.Add("ERROR: description: " + ex.Message);
+						blnSuccess = false;
+					}
+				}
+
+				// FILE TARGET: try to place result in desired output FILE
+				if (radioButtonTargetIsFile.Checked)
+				{
+					try
+					{
+						listBoxProgress.Items.Add("Saving to file");
+						if (checkBoxZIPoutput.Checked)
+						{
+							// output zip
+							if (System.IO.File.Exists(outFilenameFull + System.IO.Path.DirectorySeparatorChar + outFilenameJustName + ".zip"))
+								System.IO.File.Delete(outFilenameFull + System.IO.Path.DirectorySeparatorChar + outFilenameJustName + ".zip");
+							System.IO.File.Move(outputFINALarchive, outFilenameFull + System.IO.Path.DirectorySeparatorChar + outFilenameJustName + ".zip");
+						}
+						else
+						{
+							// output avi
+							if (System.IO.File.Exists(outFilenameFull + System.IO.Path.DirectorySeparatorChar + outFilenameJustName + outputTypeExtensionWAVI))
+								System.IO.File.Delete(outFilenameFull + System.IO.Path.DirectorySeparatorChar + outFilenameJustName + outputTypeExtensionWAVI);
+							System.IO.File.Move(tempFolderToWorkIn + temporarySubfolderUNIQUE + animatFilenameAVI, outFilenameFull + System.IO.Path.DirectorySeparatorChar + outFilenameJustName + outputTypeExtensionWAVI);
+						}
+					}
+					catch (System.Exception exex)
+					{
+						listBoxProgress.Items.Add("ERROR: saving file.");
+						listBoxProgress.Items.Add("ERROR: description: " + exex.Message);
+						blnSuccess = false;
+					}
+				}
+				else if (radioButtonTargetIsEmail.Checked)
+				{
+					// EMAIL TARGET: we have an final AVI file.... deliver it to client..
+					listBoxProgress.Items.Add("Sending email");
+					try
+					{
+						System.Web.Mail.MailMessage emailer;
+						emailer = new System.Web.Mail.MailMessage();
+						emailer.From = "sender@mailer.example";
+						emailer.To = this.txtTargetEmailToList.Text;
+						emailer.Subject = this.txtTargetEmailSubject.Text;
+						emailer.Body = this.txtTargetEmailBody.Text + "\r\n\r\n\r\n" +
+							"---------------------------------------------------------\r\n" +
+							"For HELP related to attached Chart created with 'Easy Chart 3D Geo [version 1.0]' contact our support team at http://www.vendor.example";
+						if (checkBoxZIPoutput.Checked)
+						{
+							emailer.Attachments.Add(new System.Web.Mail.MailAttachment(outputFINALarchive, System.Web.Mail.MailEncoding.Base64));
+						}
+						else
+						{
+							emailer.Attachments.Add(new System.Web.Mail.MailAttachment(tempFolderToWorkIn + temporarySubfolderUNIQUE + animatFilenameAVI, System.Web.Mail.MailEncoding.Base64));
+						}
+
+						System.Web.Mail.SmtpMail.Send(emailer);
+					}
+					catch (System.Exception exex)
+					{
+						listBoxProgress.Items.Add("ERROR: sending email.");
+						listBoxProgress.Items.Add("ERROR: description: " + exex.Message);
+						// Failures when sending mail are often wrapped twice, so the
+						// innermost message is logged when it exists.
+						if (exex.InnerException != null && exex.InnerException.InnerException != null)
+							listBoxProgress.Items.Add("ERROR: description: " + exex.InnerException.InnerException.Message);
+						blnSuccess = false;
+					}
+					
+					System.IO.File.Delete(entrywithinToolongGIAVI + System.IO.Path.DirectorySeparatorChar + Path.GetFileNameWithoutExtension(txtTargetPathFile.Text) + outputTypeExtensionWAVI);
+				}
+			}
+			
+			// This cleanup runs for every dialog result, including Cancel and failed
+			// steps.
+			try
+			{
+				System.IO.Directory.Delete(tempFolderToWorkIn + temporarySubfolderUNIQUE, true);
+			}
+			catch (System.Exception exex)
+			{
+				listBoxProgress.Items.Add("ERROR: deleting temporary file.");
+				listBoxProgress.Items.Add("ERROR: description: " + exex.Message);
+				blnSuccess = false;
+			}
+			return blnSuccess;
 		}
 
 		private string GetTemporaryFolder()

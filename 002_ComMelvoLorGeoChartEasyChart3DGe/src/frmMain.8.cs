@@ -330,6 +330,156 @@ namespace Com.MelvoLor.GeoChart.EasyChart3DGeo
         }
         #endregion
 
+        #region -- smartCh@rt
+        /// <summary>
+        /// The source of a smartCh@rt program. Its resource chart.tags holds the chart's size;
+        /// the names of the regions, categories and series; the values by region, category and
+        /// series; then, row by row, runs of pixels with the same region, category and series.
+        /// </summary>
+        private const string smartChartSource = @"using System;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+
+/// <summary>
+/// smartCh@rt: the chart, and under the mouse the region, category, series and value there.
+/// </summary>
+public class SmartChart : Form
+{
+    static int width, height;
+    static string[] regions, categories, series;
+    static float[,,] values;
+    static short[] regionAt;
+    static sbyte[] categoryAt, seriesAt;
+
+    static SmartChart()
+    {
+        BinaryReader data = new BinaryReader(typeof(SmartChart).Assembly.GetManifestResourceStream(""chart.tags""));
+        width = data.ReadInt32();
+        height = data.ReadInt32();
+        regions = Names(data);
+        categories = Names(data);
+        series = Names(data);
+        values = new float[regions.Length, categories.Length, series.Length];
+        for (int r = 0; r < regions.Length; r++)
+            for (int c = 0; c < categories.Length; c++)
+                for (int s = 0; s < series.Length; s++)
+                    values[r, c, s] = data.ReadSingle();
+        regionAt = new short[width * height];
+        categoryAt = new sbyte[width * height];
+        seriesAt = new sbyte[width * height];
+        for (int p = 0; p < width * height; )
+        {
+            int run = data.ReadInt32();
+            short region = data.ReadInt16();
+            sbyte category = data.ReadSByte(), serie = data.ReadSByte();
+            for (; run > 0; run--, p++)
+            {
+                regionAt[p] = region;
+                categoryAt[p] = category;
+                seriesAt[p] = serie;
+            }
+        }
+    }
+
+    static string[] Names(BinaryReader data)
+    {
+        string[] names = new string[data.ReadInt32()];
+        for (int i = 0; i < names.Length; i++) names[i] = data.ReadString();
+        return names;
+    }
+
+    /// <summary>
+    /// What the tooltip says at a point of the chart.
+    /// </summary>
+    public static string Describe(int x, int y)
+    {
+        if (x < 0 || y < 0 || x >= width || y >= height || regionAt[y * width + x] == -1) return """";
+        int r = regionAt[y * width + x], c = categoryAt[y * width + x], s = seriesAt[y * width + x];
+        string tip = regions[r];
+        if (c != -1) tip = tip + Environment.NewLine + categories[c];
+        if (s != -1) tip = tip + Environment.NewLine + series[s];
+        if (c != -1 && s != -1) tip = tip + Environment.NewLine + ""Value = "" + values[r, c, s];
+        return tip;
+    }
+
+    PictureBox picture = new PictureBox();
+    ToolTip tip = new ToolTip();
+
+    SmartChart()
+    {
+        Text = ""smartCh@rt"";
+        picture.Image = new Bitmap(Image.FromStream(typeof(SmartChart).Assembly.GetManifestResourceStream(""chart.png"")));
+        picture.SizeMode = PictureBoxSizeMode.AutoSize;
+        picture.MouseMove += delegate(object sender, MouseEventArgs e) { tip.SetToolTip(picture, Describe(e.X, e.Y)); };
+        Controls.Add(picture);
+        AutoScroll = true;
+        ClientSize = picture.Size;
+    }
+
+    [STAThread]
+    static void Main()
+    {
+        Application.Run(new SmartChart());
+    }
+}
+";
+
+        /// <summary>
+        /// Compiles into folder, as exeName, a smartCh@rt program of the chart just drawn: it
+        /// shows the picture, and on mouse move the tooltip bmpResult_MouseMove shows.
+        /// </summary>
+        private void CreateSmartChart(Bitmap picture, string folder, string exeName)
+        {
+            string pictureFile = System.IO.Path.Combine(folder, "chart.png");
+            string tagsFile = System.IO.Path.Combine(folder, "chart.tags");
+            picture.Save(pictureFile, System.Drawing.Imaging.ImageFormat.Png);
+            using (System.IO.BinaryWriter data = new System.IO.BinaryWriter(System.IO.File.Create(tagsFile)))
+            {
+                data.Write(chart.Width);
+                data.Write(chart.Height);
+                int regionCount = countRegions(), categoryCount = countCategories(), seriesCount = countSeriesFaked();
+                data.Write(regionCount);
+                for (int r = 0; r < regionCount; r++) data.Write(chart.FetchRegionKeyAtGivenIndexPosition(r));
+                data.Write(categoryCount);
+                for (int c = 0; c < categoryCount; c++) data.Write(chart.FetchCategoryNameAtGivenIndexPosition(c));
+                data.Write(seriesCount);
+                for (int s = 0; s < seriesCount; s++) data.Write(chart.FetchSeriesNameAtGivenIndexPosition(s));
+                for (int r = 0; r < regionCount; r++)
+                    for (int c = 0; c < categoryCount; c++)
+                        for (int s = 0; s < seriesCount; s++)
+                            data.Write(chart.GetData(chart.FetchRegionKeyAtGivenIndexPosition(r), c.ToString(), s.ToString()));
+                for (int y = 0; y < chart.Height; y++)
+                {
+                    for (int x = 0; x < chart.Width; )
+                    {
+                        int[] info = chart.GetPixelInfoINDEX(x, y), next;
+                        int run = 1;
+                        while (x + run < chart.Width && (next = chart.GetPixelInfoINDEX(x + run, y))[0] == info[0] && next[1] == info[1] && next[2] == info[2]) run++;
+                        data.Write(run);
+                        data.Write((short)info[0]);
+                        data.Write((sbyte)info[1]);
+                        data.Write((sbyte)info[2]);
+                        x += run;
+                    }
+                }
+            }
+
+            CompilerParameters parameters = new CompilerParameters(new string[] { "System.dll", "System.Drawing.dll", "System.Windows.Forms.dll" }, System.IO.Path.Combine(folder, exeName));
+            parameters.GenerateExecutable = true;
+            parameters.CompilerOptions = "/target:winexe /win32icon:\"" + AppConfiguration.SmartChartIconFilePath + "\"";
+            parameters.EmbeddedResources.Add(pictureFile);
+            parameters.EmbeddedResources.Add(tagsFile);
+            CompilerResults results = new Microsoft.CSharp.CSharpCodeProvider().CompileAssemblyFromSource(parameters, smartChartSource);
+            System.IO.File.Delete(pictureFile);
+            System.IO.File.Delete(tagsFile);
+            if (results.Errors.HasErrors)
+            {
+                throw new Exception("smartCh@rt was not compiled: " + results.Errors[0].ErrorText);
+            }
+        }
+        #endregion
+
         #region -- cmdWorksheetClear
         private void cmdWorksheetClear_Click(object sender, System.EventArgs e)
         {
