@@ -25,8 +25,8 @@ namespace Com.MelvoLor.GeoChart.GENERIC
 			id = map.Attribute(region, "id");
 			name = map.Attribute(region, "name");
 			layer = (long)map.Number(region, "layer");
-			center = Index(map, map.Number(region, "center"), map.PointCount, "center");
-			legend = Index(map, map.Number(region, "legend"), map.PointCount, "legend");
+			center = Index(map.Number(region, "center"), map.PointCount, "center");
+			legend = Index(map.Number(region, "legend"), map.PointCount, "legend");
 			maxRadius = map.Number(region, "maxRadius");
 
 			XmlNodeList partNodes = region.GetElementsByTagName("Part");
@@ -46,7 +46,7 @@ namespace Com.MelvoLor.GeoChart.GENERIC
 				parts[p] = new int[indices.Length];
 				for (int i = 0; i < indices.Length; i++)
 				{
-					parts[p][i] = Index(map, indices[i], map.PointCount, "points");
+					parts[p][i] = Index(indices[i], map.PointCount, "points");
 				}
 
 				float[] flags = map.Numbers(map.Attribute(part, "sticks"), "sticks of region " + id);
@@ -67,16 +67,16 @@ namespace Com.MelvoLor.GeoChart.GENERIC
 				trianglesIDX[p] = new gbPoly4D[corners.Length / 3];
 				for (int t = 0; t < triangles[p].Length; t++)
 				{
-					int a = Index(map, corners[3 * t], parts[p].Length, "triangles");
-					int b = Index(map, corners[3 * t + 1], parts[p].Length, "triangles");
-					int c = Index(map, corners[3 * t + 2], parts[p].Length, "triangles");
+					int a = Index(corners[3 * t], parts[p].Length, "triangles");
+					int b = Index(corners[3 * t + 1], parts[p].Length, "triangles");
+					int c = Index(corners[3 * t + 2], parts[p].Length, "triangles");
 					triangles[p][t] = new gbPoly4D(a, b, c);
 					trianglesIDX[p][t] = new gbPoly4D(parts[p][a], parts[p][b], parts[p][c]);
 				}
 			}
 		}
 
-		private int Index(GeoChartMetadata map, float value, int count, string what)
+		private int Index(float value, int count, string what)
 		{
 			if (value < 0 || value >= count || value != (int)value)
 			{
