@@ -275,13 +275,14 @@ namespace Com.MelvoLor.GeoChart.Manager
             internal void Wedge(float cx, float cz, float rx, float rz, float y0, float y1, double from, double to, Color side, Color top, Color ring)
             {
                 int steps = Math.Max(1, (int)Math.Ceiling((to - from) / 15));
-                int centerTop = Point(cx, y1, cz), centerBottom = Point(cx, y0, cz);
-                int[] upper = new int[steps + 1], lower = new int[steps + 1], rim = new int[steps + 1], rimLow = new int[steps + 1];
+                int centerTop = Point(cx, y1, cz);
+                // The round side has points of its own, so that the vertex normals that smooth it
+                // are not bent by the flat top and cut faces at the same places.
+                int[] upper = new int[steps + 1], rim = new int[steps + 1], rimLow = new int[steps + 1];
                 for (int j = 0; j <= steps; j++)
                 {
                     double angle = from + (to - from) * j / steps;
                     upper[j] = Round(cx, cz, rx, rz, angle, y1);
-                    lower[j] = Round(cx, cz, rx, rz, angle, y0);
                     rim[j] = Round(cx, cz, rx, rz, angle, y1);
                     rimLow[j] = Round(cx, cz, rx, rz, angle, y0);
                 }
@@ -297,8 +298,9 @@ namespace Com.MelvoLor.GeoChart.Manager
                 }
                 if (to - from < 360)
                 {
-                    Quad(centerTop, upper[0], lower[0], centerBottom, side, ring, true);
-                    Quad(upper[steps], centerTop, centerBottom, lower[steps], side, ring, true);
+                    int centerBottom = Point(cx, y0, cz);
+                    Quad(centerTop, upper[0], Round(cx, cz, rx, rz, from, y0), centerBottom, side, ring, true);
+                    Quad(upper[steps], centerTop, centerBottom, Round(cx, cz, rx, rz, to, y0), side, ring, true);
                 }
             }
 
@@ -334,7 +336,7 @@ namespace Com.MelvoLor.GeoChart.Manager
 
         /// <summary>
         /// The frame every region chart shares: a new object at position, its mesh tagged with the
-        /// region, and the floor, the shown walls and the title. Returns the wall height.
+        /// region, and the floor, the shown walls and the title.
         /// </summary>
         private static gbObject4D StartChart(int regionIndex, string regionID, gbPoint4D position, float width, float depth, float height,
             bool titleVisible, float titleWidthPercentage, float titleRatio, CommonGeoChart objChart,
