@@ -177,6 +177,9 @@ namespace Com.MelvoLor.GeoChart.EasyChart3DGeo
                     if (ht.Column == 1)
                     {
                         dataGridWorksheet[ht.Row, ht.Column] = !((bool)dataGridWorksheet[ht.Row, ht.Column]);
+                        // Mono's bool column writes the value it had when its edit began back on
+                        // leaving the grid; its edit is ended without that write.
+                        dataGridWorksheet.EndEdit(dataGridWorksheet.TableStyles[0].GridColumnStyles[ht.Column], ht.Row, true);
                     }
                 }
             }
