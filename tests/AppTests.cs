@@ -65,6 +65,16 @@ namespace EasyChart3DGeo.Tests
         }
 
         /// <summary>
+        /// Clicks the middle of bounds, in control's coordinates, through the X server (Debian's
+        /// xdotool), so that the click comes to the program as a user's click does.
+        /// </summary>
+        internal static void UserClick(Control control, Rectangle bounds)
+        {
+            Point at = control.PointToScreen(new Point(bounds.X + bounds.Width / 2, bounds.Y + bounds.Height / 2));
+            System.Diagnostics.Process.Start("xdotool", "mousemove " + at.X + " " + at.Y + " click 1").WaitForExit();
+        }
+
+        /// <summary>
         /// Runs act on the modal window that open shows, once it is up, and returns that window.
         /// </summary>
         internal static Form OnDialog(Action open, Action<Form> act)
@@ -262,10 +272,13 @@ namespace EasyChart3DGeo.Tests
         public void AHiddenRegionIsHiddenInTheChart()
         {
             Step(Worksheet);
-            Row(0).Visible = false;
-            ShowPreview();
-            Assert.False(frmMain.chart.Region[form.regions[Row(0).regionIDX].key].Visible);
-            Assert.True(frmMain.chart.Region[form.regions[Row(1).regionIDX].key].Visible);
+            // The second row's Show box, then the Preview tab, each clicked as a user clicks them.
+            UserClick(form.dataGridWorksheet, form.dataGridWorksheet.GetCellBounds(1, 1));
+            UserClick(form.tabWizard, form.tabWizard.GetTabRect(Preview));
+            for (DateTime end = DateTime.Now.AddSeconds(10); form.tabWizard.SelectedIndex != Preview && DateTime.Now < end; ) Application.DoEvents();
+            WaitForPicture();
+            Assert.False(frmMain.chart.Region[form.regions[Row(1).regionIDX].key].Visible);
+            Assert.True(frmMain.chart.Region[form.regions[Row(0).regionIDX].key].Visible);
         }
 
         [Fact]
@@ -409,15 +422,24 @@ namespace EasyChart3DGeo.Tests
         [Fact]
         public void AbortStopsThePreview()
         {
+            AppConfiguration.PreviewResultGenerationProgress = true;
+            CommonGeoChart chart = frmMain.chart;
+            Func<int> mapPixels = () => Enumerable.Range(0, 1024 * 768).Count(i => chart.GetPixelInfoRegionINDEX(i % 1024, i / 1024) != -1);
             Step(Preview);
             Assert.True(form.blnResultGenerating);
-            Click("cmdGenerateAbort");
+            while (form.blnResultGenerating && form.tabResult.Text == "Preview") Application.DoEvents();
+            UserClick(form.cmdGenerateAbort, form.cmdGenerateAbort.ClientRectangle);
             WaitForPicture();
             ListBox progress = Field<ListBox>("listBoxProgress");
             Assert.True(form.blnResultAborted);
             Assert.Contains("Aborting...", progress.Items.Cast<string>());
             Assert.Equal("Drawing aborted", progress.Items[progress.Items.Count - 1]);
             Assert.Equal("&Preview", form.cmdGenerateAbort.Text);
+
+            int aborted = mapPixels();
+            Step(Worksheet);
+            ShowPreview();
+            Assert.True(aborted < mapPixels() / 2);
         }
     }
 }

@@ -260,10 +260,11 @@ namespace Com.MelvoLor.GeoChart.EasyChart3DGeo
 
 		private void ProgressCallback(object sender, ProgressEventArgs e) 
 		{
-			// GetBitmap reports from its worker thread; the form is only touched on its own.
+			// GetBitmap reports from its worker thread; the form is only touched on its own. The
+			// worker waits for each report, so a click on Abort is read before it draws on.
 			if (this.InvokeRequired)
 			{
-				this.BeginInvoke(new ProgressEventHandler(ProgressCallback), new object[] { sender, e });
+				this.Invoke(new ProgressEventHandler(ProgressCallback), new object[] { sender, e });
 				return;
 			}
 			// At 100% nothing is updated here; the final image is set elsewhere. DoEvents still
