@@ -183,6 +183,8 @@ namespace Com.MelvoLor.GeoChart.EasyChart3DGeo
     /// </summary>
     private void cmdChartSettingsCharts_Click(object sender, EventArgs e)
     {
+      // The dialog's gap boxes take 0 to 49, the range the step's own checks mark.
+      if (errorCheckColumnGapDepth() + errorCheckColumnGapWidth() > 0) return;
       frmRegionsCustomizeCharts frmCustCharts = new frmRegionsCustomizeCharts();
       // The title text lives in the main form's text box, not in the chart object, so that box is
       // both the source and the destination.

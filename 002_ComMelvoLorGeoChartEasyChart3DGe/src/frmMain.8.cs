@@ -635,7 +635,7 @@ public class SmartChart : Form
                 this.greska.SetError(this.numLightOrientationY, "Value must be between -180 and 180");
                 return 1;
             }
-            this.errorProvider1.SetError(this.numLightOrientationY, "");
+            this.greska.SetError(this.numLightOrientationY, "");
             return 0;
         }
 
