@@ -339,10 +339,9 @@ namespace Com.MelvoLor.GeoChart.EasyChart3DGeo
 		{
 			bool blnSuccess = true;
 			System.Random rnd = new Random((int)(System.DateTime.Now.Ticks % 4999999L));
-			string outFilenameFull = Path.GetDirectoryName(txtTargetPathFile.Text);
+			string outFilenameFull = null, outFilenameJustName = null, outputFile = null;
 			string tempFolderToWorkIn = this.GetTemporaryFolder();
 			string temporarySubfolderUNIQUE = this.GetTemporarySubfolderUNIQUE();
-			string outFilenameJustName = Path.GetFileNameWithoutExtension(txtTargetPathFile.Text);
 			string extension = ".png";
 			System.Drawing.Imaging.ImageFormat format = System.Drawing.Imaging.ImageFormat.Png;
 			if (radioButtonOutputFormatBMP.Checked) { extension = ".bmp"; format = System.Drawing.Imaging.ImageFormat.Bmp; }
@@ -356,12 +355,15 @@ namespace Com.MelvoLor.GeoChart.EasyChart3DGeo
 			{
 				format = System.Drawing.Imaging.ImageFormat.Png;
 			}
-			string outputFile = outFilenameJustName + extension;
 
 			listBoxProgress.Items.Add("Saving chart");
 			try
 			{
 				System.IO.Directory.CreateDirectory(tempFolderToWorkIn + temporarySubfolderUNIQUE);
+				// An empty or malformed "Save as file" box fails here and is reported below.
+				outFilenameFull = Path.GetDirectoryName(txtTargetPathFile.Text);
+				outFilenameJustName = Path.GetFileNameWithoutExtension(txtTargetPathFile.Text);
+				outputFile = outFilenameJustName + extension;
 				if (radioButtonOutputFormatSmartChart.Checked)
 				{
 					CreateSmartChart(result, tempFolderToWorkIn + temporarySubfolderUNIQUE, outputFile);
