@@ -14,6 +14,7 @@ namespace Com.MelvoLor.GeoChart.EasyChart3DGeo
 	{
 		private void prepareParametersAndGenerateResult(bool doImageGeneration)
 		{
+			blnResultPreparing = true;
 			listBoxProgress.Items.Add("Analyzing worksheet");
 			WorksheetPrepare();
 			// Setting DirtyVisualy must come before the change flags are cleared further down,
@@ -245,14 +246,16 @@ namespace Com.MelvoLor.GeoChart.EasyChart3DGeo
 			{
 				listBoxProgress.Items.Add("Worksheet analyzed");
 			}
+			blnResultPreparing = false;
 		}
 
 		
 		private void tabResult_Enter(object sender, System.EventArgs e)
 		{
 			// Entering the tab while a render is running does nothing, so the render in progress
-			// is not restarted.
-			if (blnResultGenerating) return;
+			// is not restarted. Nor does an entry while the parameters are prepared: Mono's
+			// worksheet grid takes the focus when it is rebuilt, which enters this tab again.
+			if (blnResultGenerating || blnResultPreparing) return;
 			listBoxProgress.Items.Clear();
 			prepareParametersAndGenerateResult(true);
 			blnResultPersist = false;

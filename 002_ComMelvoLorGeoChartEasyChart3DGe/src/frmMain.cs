@@ -285,6 +285,7 @@ namespace Com.MelvoLor.GeoChart.EasyChart3DGeo
 		internal bool blnResultAbort = false;
 		internal bool blnResultAborted = true;
 		internal bool blnResultPersist = false;
+		internal bool blnResultPreparing = false;
 		internal int dgBrojKategorija = 0;
 		internal int dgBrojSerija = 0;
 		internal int dgBrojRegija = 0;
