@@ -408,6 +408,13 @@ namespace EasyChart3DGeo.Tests
             Assert.Equal("Chart drawn", progress.Items[progress.Items.Count - 1]);
             Assert.Equal("Preview", form.tabResult.Text);
 
+            // A click on Preview once the picture is drawn draws it again.
+            progress.Items.Clear();
+            UserClick(form.cmdGenerateAbort, form.cmdGenerateAbort.ClientRectangle);
+            DateTime end = DateTime.Now.AddMinutes(1);
+            while (!progress.Items.Contains("Chart drawn") && !progress.Items.Contains("Drawing aborted") && DateTime.Now < end) Application.DoEvents();
+            Assert.Equal(new[] { "Analyzing worksheet", "Drawing chart...", "Chart drawn" }, progress.Items.Cast<string>());
+
             CommonGeoChart chart = frmMain.chart;
             Point column = Enumerable.Range(0, 1024 * 768).Select(i => new Point(i % 1024, i / 1024))
                 .First(p => chart.GetPixelInfoSeriesINDEX(p.X, p.Y) == 0 && chart.GetPixelInfoCategoryINDEX(p.X, p.Y) == 1);

@@ -255,7 +255,9 @@ namespace Com.MelvoLor.GeoChart.EasyChart3DGeo
 			// Entering the tab while a render is running does nothing, so the render in progress
 			// is not restarted. Nor does an entry while the parameters are prepared: Mono's
 			// worksheet grid takes the focus when it is rebuilt, which enters this tab again.
-			if (blnResultGenerating || blnResultPreparing) return;
+			// A step is selected with the focus on the tab control; Mono also enters the page
+			// again when the focus moves to one of its controls, such as the Preview button.
+			if (blnResultGenerating || blnResultPreparing || !tabWizard.Focused) return;
 			listBoxProgress.Items.Clear();
 			prepareParametersAndGenerateResult(true);
 			blnResultPersist = false;
