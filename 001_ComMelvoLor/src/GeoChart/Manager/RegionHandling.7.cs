@@ -813,6 +813,9 @@ namespace Com.MelvoLor.GeoChart.Manager
 						a = currentPoly.AngleA;
 						b = currentPoly.AngleB;
 						c = currentPoly.AngleC;
+						lit_red0 = 0; lit_green0 = 0; lit_blue0 = 0;
+						lit_red1 = 0; lit_green1 = 0; lit_blue1 = 0;
+						lit_red2 = 0; lit_green2 = 0; lit_blue2 = 0;
 						if(currentPoly.ShadeModeIsFlat || currentPoly.ShadeModeIsTexture)
 						{
 							red = currentPoly.color.R;
