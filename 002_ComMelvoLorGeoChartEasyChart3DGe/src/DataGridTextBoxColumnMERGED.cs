@@ -62,9 +62,9 @@ namespace Com.MelvoLor.GeoChart.EasyChart3DGeo
 
                     if (normalPaint == false)
                     {
-                        // A white fill over the top of the cell hides the separator so it reads as
-                        // one cell with the row above.
-                        g.FillRectangle(Brushes.White, bounds.Left, bounds.Top, bounds.Right - 1, bounds.Top);
+                        // The cell is filled white, and so is its separator with the row above, so
+                        // it reads as one cell with that row.
+                        g.FillRectangle(Brushes.White, bounds);
                         g.DrawLine(Pens.White, bounds.Left, bounds.Top - 1, bounds.Right - 1, bounds.Top - 1);
                     }
                 }
