@@ -188,5 +188,19 @@ namespace EasyChart3DGeo.Tests
             int frame = text.IndexOf("00db", text.IndexOf("movi")) + 8;
             Assert.True(Enumerable.Range(0, 1024 * 768).Select(i => avi[frame + 3 * i] | avi[frame + 3 * i + 1] << 8 | avi[frame + 3 * i + 2] << 16).Distinct().Count() > 10);
         }
+
+        [Fact]
+        public void AnAnimationToBeMailedNeedsNoTargetFile()
+        {
+            app.Step(5);
+            form.radioButtonOutputFormatAVI.Checked = true;
+            form.radioButtonTargetIsEmail.Checked = true;
+            form.txtTargetPathFile.Text = "";
+            Form animator = AppTests.OnDialog(() => app.Click("cmdGeneratePersistent"), dialog =>
+                ((Button)typeof(frmAnimator).GetField("cmdExit", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog)).PerformClick());
+
+            Assert.NotNull(animator);
+            Assert.Equal("Animator finished", Progress.Last());
+        }
     }
 }

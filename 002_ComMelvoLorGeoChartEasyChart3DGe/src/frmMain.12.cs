@@ -503,7 +503,15 @@ namespace Com.MelvoLor.GeoChart.EasyChart3DGeo
 
 					// Targer For  Animator : File or Email
 
-					string outFilenameFull = Path.GetDirectoryName(txtTargetPathFile.Text);
+					string outFilenameFull = "";
+					try
+					{
+						outFilenameFull = Path.GetDirectoryName(txtTargetPathFile.Text);
+					}
+					catch (System.ArgumentException)
+					{
+						// An empty box names no folder; an e-mail needs none.
+					}
 					// region ch@rt folder ((DON'T DELETE!))
 					string tempFolderToWorkIn = this.GetTemporaryFolder();
 					string temporarySubfolderUNIQUE = this.GetTemporarySubfolderUNIQUE();
