@@ -750,8 +750,8 @@ namespace Com.MelvoLor.GeoChart.EasyChart3DGeo
 			System.IO.FileStream streamToZip = new System.IO.FileStream(FileToZip,System.IO.FileMode.Open,System.IO.FileAccess.Read);
 			System.IO.FileStream ZipFile = System.IO.File.Create(ZipedFile);
 			
-			Com.Zalteza.Zip.Creator.Zip.ZipIzlazniMlaz ZipOutputStream = new Com.Zalteza.Zip.Creator.Zip.ZipIzlazniMlaz(ZipFile);
-			Com.Zalteza.Zip.Creator.Zip.ZipStavka ZipEntry = new Com.Zalteza.Zip.Creator.Zip.ZipStavka("Archive");
+			ICSharpCode.SharpZipLib.Zip.ZipOutputStream ZipOutputStream = new ICSharpCode.SharpZipLib.Zip.ZipOutputStream(ZipFile);
+			ICSharpCode.SharpZipLib.Zip.ZipEntry ZipEntry = new ICSharpCode.SharpZipLib.Zip.ZipEntry("Archive");
 			
 			ZipOutputStream.PutNextEntry(ZipEntry);
 			byte[] buffer = new byte[BlockSize];
@@ -796,9 +796,9 @@ namespace Com.MelvoLor.GeoChart.EasyChart3DGeo
 			// names are the full paths. Each file is read whole into memory so its CRC and size
 			// can be set before the entry is written.
 			string[] items = Directory.GetFiles(srcDir);
-			Com.Zalteza.Zip.Creator.Checksums.CycRedChk myCrc = new Com.Zalteza.Zip.Creator.Checksums.CycRedChk();
+			ICSharpCode.SharpZipLib.Checksum.Crc32 myCrc = new ICSharpCode.SharpZipLib.Checksum.Crc32();
 
-			Com.Zalteza.Zip.Creator.Zip.ZipIzlazniMlaz arc = new Com.Zalteza.Zip.Creator.Zip.ZipIzlazniMlaz(System.IO.File.Create(trg));
+			ICSharpCode.SharpZipLib.Zip.ZipOutputStream arc = new ICSharpCode.SharpZipLib.Zip.ZipOutputStream(System.IO.File.Create(trg));
 
 			foreach (string entry in items)
 			{
@@ -806,14 +806,14 @@ namespace Com.MelvoLor.GeoChart.EasyChart3DGeo
 				byte [] fs2arcData = new byte[fs2arc.Length];
 				fs2arc.Read(fs2arcData, 0, fs2arcData.Length);
 
-				Com.Zalteza.Zip.Creator.Zip.ZipStavka znode2arc = new Com.Zalteza.Zip.Creator.Zip.ZipStavka(entry);
+				ICSharpCode.SharpZipLib.Zip.ZipEntry znode2arc = new ICSharpCode.SharpZipLib.Zip.ZipEntry(entry);
 				znode2arc.DateTime = System.DateTime.Now;
 				znode2arc.Size = fs2arc.Length;
 
 				fs2arc.Close();
 
 				// The CRC object is shared between entries, so it must be reset before each file.
-				myCrc.PonistiNaDefault();
+				myCrc.Reset();
 				myCrc.Update(fs2arcData);
 				znode2arc.Crc = myCrc.Value;
 
