@@ -384,9 +384,7 @@ namespace Com.MelvoLor.GeoChart.EasyChart3DGeo
     /// </summary>
     public System.Drawing.Color GetCellsColorForCategory(object thisRow)
     {
-        System.Drawing.Color r;
-        r = ((ColorsItem)thisRow).topColor;
-        return r;
+        return ((ColorsItem)thisRow).topColor;
     }
 
     private void cmdChartSettingsCategories_Click(object sender, EventArgs e)

@@ -204,14 +204,12 @@ namespace Com.MelvoLor.GeoChart.EasyChart3DGeo
 
 		public System.Drawing.Color GetCellsColorByTop(object thisRow)
 		{
-			Color resultOut = ((RegionsFormatItem)thisRow).topColor;
-			return resultOut;
+			return ((RegionsFormatItem)thisRow).topColor;
 		}
 
 		public System.Drawing.Color GetCellsColorBySide(object thisRow)
 		{
-			Color resultOut = ((RegionsFormatItem)thisRow).sideColor;
-			return resultOut;
+			return ((RegionsFormatItem)thisRow).sideColor;
 		}
 		internal int countCategories()
 		{

@@ -2193,8 +2193,7 @@ namespace Com.MelvoLor.GeoChart.Common
                     {
                         if (_parentClass.data.CategoryIDs[i].CompareTo(CategoryID) == 0)
                         {
-                            Com.MelvoLor.GeoChart.Common.CategoryProperties tmp = new Com.MelvoLor.GeoChart.Common.CategoryProperties(_parentClass, i);                            
-                            return tmp;
+                            return new Com.MelvoLor.GeoChart.Common.CategoryProperties(_parentClass, i);
                         }
                     }
                     throw new Exception("Unknown CategoryID; string");
@@ -2251,8 +2250,7 @@ namespace Com.MelvoLor.GeoChart.Common
                     {
                         if (_parentClass.data.SeriesIDs[i].CompareTo(SeriesID) == 0)
                         {
-                            Com.MelvoLor.GeoChart.Common.SeriumProperties tmp = new Com.MelvoLor.GeoChart.Common.SeriumProperties(_parentClass, i);
-                            return tmp;
+                            return new Com.MelvoLor.GeoChart.Common.SeriumProperties(_parentClass, i);
                         }
                     }
                     throw new Exception("Unknown SeriesID; string");

@@ -545,13 +545,13 @@ namespace Com.MelvoLor.GeoChart.Manager
             obj.Triangles[j] = clippedPoly;
           }
         }
-        return (int) 0;
+        return 0;
       }
       catch ( System.Exception es )
       {
         string error = es.Message;
       }
-      return (int) 0;
+      return 0;
     }
   }
 }

@@ -797,11 +797,11 @@ namespace Com.MelvoLor.GeoChart.Manager
 			}
 
 			// unpack the number of polys in this object
-			for(int face = 0; face < (int)obj.Triangles.GetLength(0); face++)
+			for(int face = 0; face < obj.Triangles.GetLength(0); face++)
 			{
 				gbPoly4D[] temp = obj.Triangles[face];
 				// process each poly
-				for(int poly = 0; poly < (int)temp.GetLength(0); poly++)
+				for(int poly = 0; poly < temp.GetLength(0); poly++)
 				{
 					gbPoly4D currentPoly = temp[poly];
 					// IsLit is set before shading, so a poly shared or revisited in the same frame
