@@ -154,6 +154,11 @@ namespace EasyChart3DGeo.Tests
             }
         }
 
+        private static void ClickAnimatorButton(Form animator, string button)
+        {
+            ((Button)typeof(frmAnimator).GetField(button, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(animator)).PerformClick();
+        }
+
         [Fact]
         public void TheAnimatorWritesAFlyThroughOfTheChart()
         {
@@ -168,7 +173,7 @@ namespace EasyChart3DGeo.Tests
                 animator.MinimumHopsBetweenRegions = 2;
                 animator.Speed = animator.Speed * 1000;
                 animator.PauseLength = 40;
-                ((Button)typeof(frmAnimator).GetField("cmdAnimate", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(animator)).PerformClick();
+                ClickAnimatorButton(animator, "cmdAnimate");
                 FieldInfo generating = typeof(frmAnimator).GetField("blnGenerating", BindingFlags.Instance | BindingFlags.NonPublic);
                 DateTime end = DateTime.Now.AddMinutes(3);
                 while ((bool)generating.GetValue(animator) && DateTime.Now < end)
@@ -176,7 +181,7 @@ namespace EasyChart3DGeo.Tests
                     Application.DoEvents();
                     System.Threading.Thread.Sleep(20);
                 }
-                ((Button)typeof(frmAnimator).GetField("cmdExit", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(animator)).PerformClick();
+                ClickAnimatorButton(animator, "cmdExit");
             });
 
             Assert.Contains("Animator finished", Progress);
@@ -197,7 +202,7 @@ namespace EasyChart3DGeo.Tests
             form.radioButtonTargetIsEmail.Checked = true;
             form.txtTargetPathFile.Text = "";
             Form animator = AppTests.OnDialog(() => app.Click("cmdGeneratePersistent"), dialog =>
-                ((Button)typeof(frmAnimator).GetField("cmdExit", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog)).PerformClick());
+                ClickAnimatorButton(dialog, "cmdExit"));
 
             Assert.NotNull(animator);
             Assert.Equal("Animator finished", Progress.Last());
