@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 
 using Com.MelvoLor.GeoChart._4D;
+using Com.MelvoLor.GeoChart._2D;
 
 namespace Com.MelvoLor.GeoChart.Manager
 {
@@ -99,10 +100,8 @@ namespace Com.MelvoLor.GeoChart.Manager
           newVertices = new gbVertex4D[numPolsInOriginalObject * 2]; // could be at most * 2 - the used part is merged into the geometry container as a last step
           origPolygonRef = new gbPoly4D[numPolsInOriginalObject];
 
-          // The snapshot is taken before any poly is cut. The one-inside case moves shared
-          // vertices in place in originalPoints, and every later test and interpolation reads
-          // these unmoved copies. So a vertex shared by several triangles is judged by where it
-          // was, not where an earlier cut put it.
+          // The snapshot is taken before any poly is cut, and every test and interpolation reads
+          // these copies. Cuts add new points and leave originalPoints where they are.
           originalVertex = new ClipPolyOriginalPointInfoStructure[num_verts_in_orig_object];
           // STEP 1 - we make a record of ORIGINAL critical vertex data for future use
           for ( k = 0; k < num_verts_in_orig_object; k++ )
@@ -254,11 +253,22 @@ namespace Com.MelvoLor.GeoChart.Manager
                 continue;
               }
 
+              // A far vertex lies beyond the near plane too, and is not cut, so the near cut
+              // keeps it as it keeps an inside one.
+              for ( m = 0; m < 3; m++ )
+              {
+                if ( vrelation[m] == 1 )
+                {
+                  vrelation[m] = 4;
+                  verticesInside++;
+                }
+              }
+
               // if at least one vertex of a poly is near, we need to clip it at the near z
               if ( ( ( vrelation[0] | vrelation[1] | vrelation[2] ) & 2 ) != 0 )
               {
-                // With one vertex inside, the other two are moved onto the near plane and the
-                // triangle shrinks in place without new geometry.
+                // With one vertex inside, the other two corners are put on two new points on the
+                // near plane, and the triangle shrinks without a new triangle.
                 if ( verticesInside == 1 )
                 {
                   // ================================
@@ -272,6 +282,10 @@ namespace Com.MelvoLor.GeoChart.Manager
                     replacementPointIDX_TARGET = 0;
                     replacementPointIDX_b = 1;
                     replacementPointIDX_c = 2;
+
+                    // the outside corners are pointed at the two new points made below
+                    poly.AngleB = lastVert;
+                    poly.AngleC = lastVert + 1;
                   }
                   else if ( vrelation[1] == 4 )
                   {
@@ -282,6 +296,9 @@ namespace Com.MelvoLor.GeoChart.Manager
                     replacementPointIDX_TARGET = 1;
                     replacementPointIDX_b = 2;
                     replacementPointIDX_c = 0;
+
+                    poly.AngleC = lastVert;
+                    poly.AngleA = lastVert + 1;
                   }
                   else
                   {
@@ -292,6 +309,9 @@ namespace Com.MelvoLor.GeoChart.Manager
                     replacementPointIDX_TARGET = 2;
                     replacementPointIDX_b = 0;
                     replacementPointIDX_c = 1;
+
+                    poly.AngleA = lastVert;
+                    poly.AngleB = lastVert + 1;
                   }
 
                   // ================================
@@ -308,12 +328,15 @@ namespace Com.MelvoLor.GeoChart.Manager
                   curToAddX = originalVertex[vertexInPoly2].x + ( TempV4.X ) * interpVal;
                   curToAddY = originalVertex[vertexInPoly2].y + ( TempV4.Y ) * interpVal;
 
-                  // The outside vertex is moved in place, so every other triangle in this group
-                  // that indexes it now sees the moved position. Only originalVertex keeps the old
-                  // one.
-                  originalPoints[vertexInPoly1].v.X = curToAddX;
-                  originalPoints[vertexInPoly1].v.Y = curToAddY;
-                  originalPoints[vertexInPoly1].v.Z = camera.NearClipZ;
+                  // The outside vertex stays where it is for the other triangles that share it;
+                  // this one gets a copy on the near plane.
+                  newVertIdx = lastVert - lastVertInPol;
+
+                  newVertices[newVertIdx] = new gbVertex4D( originalPoints[vertexInPoly1] );
+                  newVertices[newVertIdx].v.X = curToAddX;
+                  newVertices[newVertIdx].v.Y = curToAddY;
+                  newVertices[newVertIdx].v.Z = camera.NearClipZ;
+                  lastVert++;
 
                   // b. same for the second inner vertex edge
                   TempV4 = gbVector4D.Build( new gbVector4D( originalVertex[vertexInPoly2].x, originalVertex[vertexInPoly2].y, originalVertex[vertexInPoly2].z, 1 ), new gbVector4D( originalVertex[pointsInPoly].x, originalVertex[pointsInPoly].y, originalVertex[pointsInPoly].z, 1 ) );
@@ -324,9 +347,11 @@ namespace Com.MelvoLor.GeoChart.Manager
                   curToAddX = originalVertex[vertexInPoly2].x + ( TempV4.X ) * interpVal2;
                   curToAddY = originalVertex[vertexInPoly2].y + ( TempV4.Y ) * interpVal2;
 
-                  originalPoints[pointsInPoly].v.X = curToAddX;
-                  originalPoints[pointsInPoly].v.Y = curToAddY;
-                  originalPoints[pointsInPoly].v.Z = camera.NearClipZ;
+                  newVertices[newVertIdx + 1] = new gbVertex4D( originalPoints[pointsInPoly] );
+                  newVertices[newVertIdx + 1].v.X = curToAddX;
+                  newVertices[newVertIdx + 1].v.Y = curToAddY;
+                  newVertices[newVertIdx + 1].v.Z = camera.NearClipZ;
+                  lastVert++;
 
                   // c. interpolate the texture coordinates from the inside vertex
                   if ( poly.ShadeModeIsTexture )
@@ -448,8 +473,9 @@ namespace Com.MelvoLor.GeoChart.Manager
 
                   origPolygonRef[newPolyIdx] = new gbPoly4D( -1, -1, -1 );
 
-                  // AverageZ, the normal and the texture coordinates are taken from the parent
-                  // unchanged.
+                  // AverageZ and the normal are taken from the parent unchanged. The texture
+                  // coordinates and colours of the new corners are set below, from their places
+                  // on the cut edges.
                   origPolygonRef[newPolyIdx].AverageZ = poly.AverageZ;
                   origPolygonRef[newPolyIdx].BorderColor = poly.BorderColor;
                   origPolygonRef[newPolyIdx].color = poly.color;
@@ -467,8 +493,10 @@ namespace Com.MelvoLor.GeoChart.Manager
                   origPolygonRef[newPolyIdx].lineABisBorderLine = poly.lineABisBorderLine;
                   origPolygonRef[newPolyIdx].lineBCisBorderLine = poly.lineBCisBorderLine;
                   origPolygonRef[newPolyIdx].lineCAisBorderLine = poly.lineCAisBorderLine;
-                  // The new poly gets its own colour array instead of sharing the parent's. Only
-                  // slot 0 is filled, and only for flat or emissive polys.
+                  origPolygonRef[newPolyIdx].smartChartRegionID = poly.smartChartRegionID;
+                  origPolygonRef[newPolyIdx].smartChartCategoryID = poly.smartChartCategoryID;
+                  origPolygonRef[newPolyIdx].smartChartSeriesID = poly.smartChartSeriesID;
+                  // The new poly gets its own colour array instead of sharing the parent's.
                   origPolygonRef[newPolyIdx].LitColor = new Color[3];
                   origPolygonRef[newPolyIdx].MaterialIndex = poly.MaterialIndex;
                   origPolygonRef[newPolyIdx].nLength = poly.nLength;
@@ -487,13 +515,23 @@ namespace Com.MelvoLor.GeoChart.Manager
 
                   origPolCount++;
 
-                  // Re-Encode the ORIGINAL POLYGON: the near vertex is replaced by the first new point
+                  // Re-Encode the ORIGINAL POLYGON: the near vertex is replaced by the first new point.
+                  // The new corners take the texture coordinates and colours of their places on
+                  // the cut edges: interpVal toward the next corner, interpVal2 toward the one after.
                   if ( vrelation[0] == 2 )
                   {
                     poly.AngleA = lastVert - 2;
                     origPolygonRef[newPolyIdx].AngleA = lastVert - 1;
                     origPolygonRef[newPolyIdx].AngleB = lastVert - 2;
                     origPolygonRef[newPolyIdx].AngleC = gtZcCoord;
+                    origPolygonRef[newPolyIdx].txrA = Interpolate( poly.txrA, poly.txrC, interpVal2 );
+                    poly.txrA = Interpolate( poly.txrA, poly.txrB, interpVal );
+                    origPolygonRef[newPolyIdx].txrB = poly.txrA;
+                    origPolygonRef[newPolyIdx].txrC = poly.txrC;
+                    origPolygonRef[newPolyIdx].LitColor[0] = Interpolate( poly.LitColor[0], poly.LitColor[2], interpVal2 );
+                    poly.LitColor[0] = Interpolate( poly.LitColor[0], poly.LitColor[1], interpVal );
+                    origPolygonRef[newPolyIdx].LitColor[1] = poly.LitColor[0];
+                    origPolygonRef[newPolyIdx].LitColor[2] = poly.LitColor[2];
                   }
                   else if ( vrelation[1] == 2 )
                   {
@@ -501,6 +539,14 @@ namespace Com.MelvoLor.GeoChart.Manager
                     origPolygonRef[newPolyIdx].AngleA = lastVert - 1;
                     origPolygonRef[newPolyIdx].AngleB = lastVert - 2;
                     origPolygonRef[newPolyIdx].AngleC = gtZcCoord;
+                    origPolygonRef[newPolyIdx].txrA = Interpolate( poly.txrB, poly.txrA, interpVal2 );
+                    poly.txrB = Interpolate( poly.txrB, poly.txrC, interpVal );
+                    origPolygonRef[newPolyIdx].txrB = poly.txrB;
+                    origPolygonRef[newPolyIdx].txrC = poly.txrA;
+                    origPolygonRef[newPolyIdx].LitColor[0] = Interpolate( poly.LitColor[1], poly.LitColor[0], interpVal2 );
+                    poly.LitColor[1] = Interpolate( poly.LitColor[1], poly.LitColor[2], interpVal );
+                    origPolygonRef[newPolyIdx].LitColor[1] = poly.LitColor[1];
+                    origPolygonRef[newPolyIdx].LitColor[2] = poly.LitColor[0];
                   }
                   else
                   {
@@ -508,6 +554,14 @@ namespace Com.MelvoLor.GeoChart.Manager
                     origPolygonRef[newPolyIdx].AngleA = lastVert - 1;
                     origPolygonRef[newPolyIdx].AngleB = lastVert - 2;
                     origPolygonRef[newPolyIdx].AngleC = gtZcCoord;
+                    origPolygonRef[newPolyIdx].txrA = Interpolate( poly.txrC, poly.txrB, interpVal2 );
+                    poly.txrC = Interpolate( poly.txrC, poly.txrA, interpVal );
+                    origPolygonRef[newPolyIdx].txrB = poly.txrC;
+                    origPolygonRef[newPolyIdx].txrC = poly.txrB;
+                    origPolygonRef[newPolyIdx].LitColor[0] = Interpolate( poly.LitColor[2], poly.LitColor[1], interpVal2 );
+                    poly.LitColor[2] = Interpolate( poly.LitColor[2], poly.LitColor[0], interpVal );
+                    origPolygonRef[newPolyIdx].LitColor[1] = poly.LitColor[2];
+                    origPolygonRef[newPolyIdx].LitColor[2] = poly.LitColor[1];
                   }
 
                   if ( poly.ShadeModeIsFlat || poly.ShadeModeIsEmissive )
@@ -552,6 +606,22 @@ namespace Com.MelvoLor.GeoChart.Manager
         string error = es.Message;
       }
       return 0;
+    }
+
+    /// <summary>
+    /// The texture coordinates a fraction t of the way from a to b.
+    /// </summary>
+    private static gbPoint2D Interpolate( gbPoint2D a, gbPoint2D b, float t )
+    {
+      return new gbPoint2D( a.X + ( b.X - a.X ) * t, a.Y + ( b.Y - a.Y ) * t );
+    }
+
+    /// <summary>
+    /// The colour a fraction t of the way from a to b.
+    /// </summary>
+    private static Color Interpolate( Color a, Color b, float t )
+    {
+      return Color.FromArgb( (int) ( a.R + ( b.R - a.R ) * t ), (int) ( a.G + ( b.G - a.G ) * t ), (int) ( a.B + ( b.B - a.B ) * t ) );
     }
   }
 }
