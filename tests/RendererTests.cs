@@ -135,5 +135,44 @@ namespace EasyChart3DGeo.Tests
             // One corner before the near plane and one beyond the far plane, which is not cut.
             AssertCut(new[] { new float[] { 0, 0, 50 }, new float[] { 1, 1, 1 }, new float[] { 2, 2, 150 } }, new[] { 0, 1, 2 });
         }
+
+        [Fact]
+        public void AGouraudFaceIsLitAsTheFlatFaceOfItsNormalWhereverTheCameraTurns()
+        {
+            // One triangle twice, flat and Gouraud: each vertex normal of the Gouraud one is the
+            // face's normal.
+            float[][] points = { new float[] { -10, -10, 0 }, new float[] { 0, 10, 0 }, new float[] { 10, -10, 0 } };
+            gbObject4D flat = Mesh(points, new[] { 0, 1, 2 }), gouraud = Mesh(points, new[] { 0, 1, 2 });
+            foreach (string name in new[] { "PointsORIG", "PointsTRAN", "Triangles" })
+            {
+                Array first = (Array)Field(name).GetValue(flat), second = (Array)Field(name).GetValue(gouraud);
+                Array both = Array.CreateInstance(first.GetType().GetElementType(), 2);
+                both.SetValue(first.GetValue(0), 0);
+                both.SetValue(second.GetValue(0), 1);
+                Field(name).SetValue(flat, both);
+            }
+            gbPoly4D[][] polys = (gbPoly4D[][])Field("Triangles").GetValue(flat);
+            polys[0][0].ShadeModeIsFlat = true;
+            polys[0][0].ShadeModeIsGouraud = polys[0][0].ShadeModeIsTexture = polys[1][0].ShadeModeIsTexture = false;
+            flat.WorldPosition = flat.CenterPosition = flat.LegendPosition = new gbPoint4D(0, 0, 0, 1);
+            flat.MinRadius = 20;
+
+            gbLight[] lights = new gbLight[2];
+            gbLight.InitLight(lights, 0, LightState.On, LightType.Ambient, new gbPoint4D(0, 0, 0, 1), new gbVector4D(0, 0, 0, 1), Color.FromArgb(192, 192, 192), Color.Black, Color.Black, 0, 0, 0, 0, 0, 0);
+            gbVector4D direction = new gbVector4D(1, 0, -1, 1);
+            direction.Normalize();
+            gbLight.InitLight(lights, 1, LightState.On, LightType.Infinite, new gbPoint4D(0, 0, 0, 1), direction, Color.Black, Color.FromArgb(64, 64, 64), Color.Black, 0, 0, 0, 0, 0, 0);
+            // The camera looks at the triangle from in front, turned 30 degrees to one side.
+            gbCamera4D camera = gbCamera4D.InitCamera(CameraModel.Euler, new gbVector4D(0, 0, -100, 1), new gbVector4D(0, 30, 0, 1), new gbVector4D(0, 0, 0, 1), Near, 8000, 90, 800, 600);
+            gbCamera4D.BuildEulerCamera(camera, CameraRotationSequence.YXZ);
+            RegionHandling.Transform_Lights(lights, camera.mcam, TransformationControlFlags.TransformLocalToTrans);
+            new RegionHandling().CreateVirtualWorld(new[] { flat }, camera, lights, 800, 600, false);
+
+            Assert.InRange((int)polys[0][0].LitColor[0].R, 200, 255);
+            foreach (Color lit in polys[1][0].LitColor)
+            {
+                Assert.InRange(lit.R, polys[0][0].LitColor[0].R - 1, polys[0][0].LitColor[0].R + 1);
+            }
+        }
     }
 }

@@ -644,13 +644,13 @@ namespace Com.MelvoLor.GeoChart.Manager {
             r.LegendPositionTRAN = new gbPoint4D(r.LegendPosition);
         }
         /// <summary>
-        /// Computes the normal of every vertex of PointsORIG as the normalised sum of the normals
-        /// of the active triangles that use it.
+        /// Computes the normal of every vertex of PointsTRAN, in world space, as the normalised sum
+        /// of the normals of the active triangles that use it.
         /// </summary>
         /// <param name="r">the object</param>
         public static void Compute_Object_Vertex_Normals(gbObject4D r) {
             for (int i = 0; i < r.PointsORIG.GetLength(0); i++) {
-                gbVertex4D[] vrt = r.PointsORIG[i];
+                gbVertex4D[] vrt = r.PointsTRAN[i];
                 for (int j = 0; j < vrt.Length; j++) {
                     vrt[j].n = new gbVector4D(0, 0, 0, 1);
                 }

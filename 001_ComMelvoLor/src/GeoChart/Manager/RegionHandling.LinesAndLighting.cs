@@ -945,10 +945,10 @@ namespace Com.MelvoLor.GeoChart.Manager
 									case LightType.Infinite:
 										// use normal for vertex 0
 										gbVector4D nv;
-										// Gouraud normals are taken from PointsORIG, the
-										// untransformed vertices, while flat mode uses PointsTRAN.
-										// They are compared against the same TDirection.
-										nv = new gbVector4D(obj.PointsORIG[face][a].n);
+										// The vertex normals are in world space; the camera's
+										// turn brings them to the camera space of TDirection,
+										// where flat mode takes its face normal.
+										nv = gbVector4D.Multiply(obj.PointsTRAN[face][a].n, camera.mcam);
 										nv.Normalize();
 
 										dp = gbVector4D.DotProduct(nv, light.TDirection);
@@ -963,7 +963,7 @@ namespace Com.MelvoLor.GeoChart.Manager
 
 										// vertex 1
 										gbVector4D nv1;
-										nv1 = new gbVector4D(obj.PointsORIG[face][b].n);
+										nv1 = gbVector4D.Multiply(obj.PointsTRAN[face][b].n, camera.mcam);
 										nv1.Normalize();
 
 										dp = gbVector4D.DotProduct(nv1, light.TDirection);
@@ -977,7 +977,7 @@ namespace Com.MelvoLor.GeoChart.Manager
 
 										// vertex 2
 										gbVector4D nv2;
-										nv2 = new gbVector4D(obj.PointsORIG[face][c].n);
+										nv2 = gbVector4D.Multiply(obj.PointsTRAN[face][c].n, camera.mcam);
 										nv2.Normalize();
 										// diffuse dot product of normal and light source
 										dp = gbVector4D.DotProduct(nv2, light.TDirection);
