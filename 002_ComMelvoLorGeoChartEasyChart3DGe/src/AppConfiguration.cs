@@ -402,6 +402,7 @@ namespace Com.MelvoLor.GeoChart.EasyChart3DGeo
 			#endregion
 
 			//close ResourceManager
+			rm.ReleaseAllResources();
 			rm=null;				
 		}
 		#endregion
