@@ -159,6 +159,21 @@ namespace EasyChart3DGeo.Tests
             ((Button)typeof(frmAnimator).GetField(button, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(animator)).PerformClick();
         }
 
+        /// <summary>
+        /// Presses Animate and waits until the run ends.
+        /// </summary>
+        private static void Animate(Form animator)
+        {
+            ClickAnimatorButton(animator, "cmdAnimate");
+            FieldInfo generating = typeof(frmAnimator).GetField("blnGenerating", BindingFlags.Instance | BindingFlags.NonPublic);
+            DateTime end = DateTime.Now.AddMinutes(3);
+            while ((bool)generating.GetValue(animator) && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+        }
+
         [Fact]
         public void TheAnimatorWritesAFlyThroughOfTheChart()
         {
@@ -173,14 +188,7 @@ namespace EasyChart3DGeo.Tests
                 animator.MinimumHopsBetweenRegions = 2;
                 animator.Speed = animator.Speed * 1000;
                 animator.PauseLength = 40;
-                ClickAnimatorButton(animator, "cmdAnimate");
-                FieldInfo generating = typeof(frmAnimator).GetField("blnGenerating", BindingFlags.Instance | BindingFlags.NonPublic);
-                DateTime end = DateTime.Now.AddMinutes(3);
-                while ((bool)generating.GetValue(animator) && DateTime.Now < end)
-                {
-                    Application.DoEvents();
-                    System.Threading.Thread.Sleep(20);
-                }
+                Animate(animator);
                 ClickAnimatorButton(animator, "cmdExit");
             });
 
@@ -206,6 +214,29 @@ namespace EasyChart3DGeo.Tests
 
             Assert.NotNull(animator);
             Assert.Equal("Animator finished", Progress.Last());
+        }
+
+        [Fact]
+        public void AnAnimationWithNoRegionShownReportsItsError()
+        {
+            app.Step(1);
+            foreach (WorksheetItem row in form.dsWorksheet)
+            {
+                row.visible = false;
+            }
+            app.Step(5);
+            form.radioButtonOutputFormatAVI.Checked = true;
+            form.txtTargetPathFile.Text = Path.Combine(folder, "flight");
+            string status = null;
+            AppTests.OnDialog(() => app.Click("cmdGeneratePersistent"), dialog =>
+            {
+                Animate(dialog);
+                status = ((Label)typeof(frmAnimator).GetField("lblEstimation", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog)).Text;
+                ClickAnimatorButton(dialog, "cmdExit");
+            });
+
+            Assert.StartsWith("Error: ", status);
+            Assert.False(File.Exists(Path.Combine(folder, "flight.avi")));
         }
     }
 }

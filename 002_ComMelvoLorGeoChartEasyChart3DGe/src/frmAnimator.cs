@@ -920,6 +920,12 @@ namespace Com.MelvoLor.GeoChart.EasyChart3DGeo {
 			} else {
 				this.lblEstimation.Text = "Done";
 			}
+			// A run that failed made no video; EndInvoke hands on its error.
+			try {
+				d.EndInvoke(ar);
+			} catch (Exception ex) {
+				this.lblEstimation.Text = "Error: " + ex.GetBaseException().Message;
+			}
 			blnAbort = false;
 
 			blnGenerating = false;
