@@ -454,11 +454,15 @@ namespace Com.MelvoLor.GeoChart.Common
                     #endregion
 
                     #region decimate bmpTemp to bmpChart                    
+                    // Only clones of the chart are handed out, so the last one can go.
+                    if (bmpChart != null)
+                        bmpChart.Dispose();
                     bmpChart = new Bitmap(this.Width, this.Height, PixelFormat.Format24bppRgb);
                     Graphics g2 = Graphics.FromImage(bmpChart);
                     g2.InterpolationMode = interpolationMode;
                     g2.DrawImage(bmpTemp, new Rectangle(0, 0, this.Width, this.Height), 0, 0, scaledSize.Width, scaledSize.Height, GraphicsUnit.Pixel);
                     g2.Dispose();
+                    bmpTemp.Dispose();
                     #endregion
 
                     #region draw legend
