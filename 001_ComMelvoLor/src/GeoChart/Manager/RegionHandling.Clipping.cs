@@ -90,8 +90,8 @@ namespace Com.MelvoLor.GeoChart.Manager
           num_verts_in_orig_object = originalPoints.GetLength( 0 );
           numPolsInOriginalObject = newPolygonRef.GetLength( 0 );
           origPolCount = numPolsInOriginalObject;
-          // lastVertInPol stays the original vertex count, while lastVert grows by two per split.
-          // origPolCount likewise grows by one per split past numPolsInOriginalObject.
+          // lastVertInPol stays the original vertex count, while lastVert grows by two per cut.
+          // origPolCount grows by one per split past numPolsInOriginalObject.
           lastVertInPol = originalPoints.GetLength( 0 );
           lastVert = lastVertInPol;
 
@@ -573,8 +573,8 @@ namespace Com.MelvoLor.GeoChart.Manager
             }
           }
 
-          // Vertices and polys are only added together, so checking vertices alone tells whether
-          // the group changed. An untouched group keeps its arrays.
+          // Every cut adds vertices, so checking vertices alone tells whether the group changed.
+          // An untouched group keeps its arrays.
           if ( lastVert > lastVertInPol )
           {
             rVertices = new Com.MelvoLor.GeoChart._4D.gbVertex4D[lastVert];
